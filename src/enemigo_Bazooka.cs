@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[System.Serializable]
+public class enemigo_Bazooka : MonoBehaviour {
+
+
+
+	// Use this for initialization
+	public virtual void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+	
+	}
+}

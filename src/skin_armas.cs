@@ -1,0 +1,57 @@
+using UnityEngine;
+using BxLib.BxAds;
+
+public class skin_armas : MonoBehaviour {
+
+	public Material SKINeeuu;
+	public Material SKINbbrasil;
+	public Material SKINnormal;
+	[System.NonSerialized]
+	public static string nombreSkin;
+
+	public virtual void Start () {
+			this.actualizoSKINenStart ( PlayerPrefs.GetString ( "skinArma" ));
+	}
+
+	public virtual void Update () {
+	
+	}
+
+	public virtual void actualizoSKIN ( string nombreSkin){
+		// The name is saved even when it matches no skin; in that case the material stays as it
+		// was.
+		PlayerPrefs.SetString ("skinArma" , nombreSkin );
+		string _switch1_=(nombreSkin);
+		if (_switch1_==string.Empty){
+			// This assigns the parameter, which hides the static nombreSkin field.
+			nombreSkin = string.Empty ;
+			this.GetComponent<Renderer>().material = SKINnormal;
+		}
+		else if (_switch1_=="EEUU"){
+			nombreSkin = "eeuu" ;
+			this.GetComponent<Renderer>().material = SKINeeuu;
+		}
+		else if (_switch1_=="BRASIL"){
+			nombreSkin = "brasil";
+			this.GetComponent<Renderer>().material = SKINbbrasil;
+		}
+	}
+
+	/// <summary>
+	/// Unlike actualizoSKIN, a flag skin is applied only if its SKIN_ pref is 1; otherwise the
+	/// material is left unchanged.
+	/// </summary>
+	public virtual void actualizoSKINenStart ( string nombreSkin){
+		PlayerPrefs.SetString ("skinArma" , nombreSkin );
+		string _switch2_=(nombreSkin);
+		if (_switch2_==string.Empty) this.GetComponent<Renderer>().material = SKINnormal;
+		else if (_switch2_=="EEUU") {
+			if ( PlayerPrefs.GetInt ( "SKIN_eeuu") == 1 )this.GetComponent<Renderer>().material = SKINeeuu;
+		}
+		else if (_switch2_=="BRASIL") {
+			if ( PlayerPrefs.GetInt ( "SKIN_brasil") == 1 ) this.GetComponent<Renderer>().material = SKINbbrasil;
+		}
+	}
+
+
+}
