@@ -176,6 +176,29 @@ public class manejador_soldEnemigo : MonoBehaviour
 		gravity = 1f;
 	}
 
+	public virtual void Start()
+	{
+		cantidadDeVidaInicial = cantidadDeVida;
+		// The kill only counts once this has run for a second.
+		StartCoroutine_Auto(activoMuerteEn());
+		if (disparoDesdeInicio)
+		{
+			estado_general = ATACA;
+			sub_estado = DISPARA;
+		}
+		else if (atacarDeEntrada)
+		{
+			estado_general = ATACA;
+			sub_estado = CORRE;
+			proximoPunto = punto1Ataque;
+		}
+		else
+		{
+			estado_general = ESPERA;
+			sub_estado = esperaCaminando ? CAMINA : ESTA_PARADO;
+		}
+	}
+
 	public virtual void Update()
 	{
 		// The info canvas stays visible while tiempoMuestraBarra is zero or more. Each hit sets it

@@ -160,6 +160,28 @@ public class manejador_soldEnemigo2 : MonoBehaviour {
 
 	public float contadorHastaEmpezar =0;
 
+	public virtual void Start() {
+		cantidadDeVidaInicial = cantidadDeVida;
+		//la muerte cuenta recien al segundo
+		StartCoroutine (activoMuerteEn ());
+		if (disparoDesdeInicio == true) {
+			//dispara desde donde arranca parado
+			estado_general = ATACA;
+			sub_estado = DISPARA;
+		} else if (atacarDeEntrada == true) {
+			estado_general = ATACA;
+			sub_estado = CORRE;
+			proximoPunto = punto1Ataque;
+		} else {
+			//espera haciendo guardia o caminando el circuito
+			estado_general = ESPERA;
+			if (esperaCaminando == true)
+				sub_estado = CAMINA;
+			else
+				sub_estado = ESTA_PARADO;
+		}
+	}
+
 	// Update is called once per frame			ESTADOS GENERALES
 	public virtual void Update() {
 
