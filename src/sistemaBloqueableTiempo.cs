@@ -110,19 +110,19 @@ public class sistemaBloqueableTiempo : MonoBehaviour
 		// Only the first cantidadDeCondiciones checks run. With 0 the method returns true and no
 		// ticks show. At most four can be counted, so a value above 4 never returns true.
 		for (int i = 0; i < cantidadDeCondiciones; i++) {
-			if ( ( i == 0 ) && ( PlayerPrefs.GetInt ( "nombreCondicionNumerica" ) >= condNumeric ) ) {
+			if ( ( i == 0 ) && ( PlayerPrefs.GetInt ( nombreCondicionNumerica ) >= condNumeric ) ) {
 				this.tildeCondicion1.SetActive ( true );
 				cantidadCondiciones ++;
 			}
-			if ( ( i == 1 ) && ( PlayerPrefs.GetString ( "nombreCondicion1" ) == "SI" ) ) {
+			if ( ( i == 1 ) && ( PlayerPrefs.GetString ( nombreCondicion1 ) == "SI" ) ) {
 				this.tildeCondicion2.SetActive ( true );
 				cantidadCondiciones ++;
 			}
-			if ( ( i == 2 ) && ( PlayerPrefs.GetString ( "nombreCondicion2" ) == "SI" ) ) {
+			if ( ( i == 2 ) && ( PlayerPrefs.GetString ( nombreCondicion2 ) == "SI" ) ) {
 				this.tildeCondicion3.SetActive ( true );
 				cantidadCondiciones ++;
 			}
-			if ( ( i == 3 ) && ( PlayerPrefs.GetString ( "nombreCondicion3" ) == "SI" ) ) {
+			if ( ( i == 3 ) && ( PlayerPrefs.GetString ( nombreCondicion3 ) == "SI" ) ) {
 				this.tildeCondicion4.SetActive ( true );
 				cantidadCondiciones ++;
 			}
@@ -132,18 +132,18 @@ public class sistemaBloqueableTiempo : MonoBehaviour
 
 	public virtual void simuloCondiciones()
 	{
-		PlayerPrefs.SetString ( "nombreCondicion1" , "SI");
-		PlayerPrefs.SetString ( "nombreCondicion2" , "SI");
-		PlayerPrefs.SetString ( "nombreCondicion3" , "SI");
+		PlayerPrefs.SetString ( nombreCondicion1 , "SI");
+		PlayerPrefs.SetString ( nombreCondicion2 , "SI");
+		PlayerPrefs.SetString ( nombreCondicion3 , "SI");
 		// Sets all four condition prefs to values that pass the checks in revisoCondiciones.
-		PlayerPrefs.SetInt ( "nombreCondicionNumerica" , 100);
+		PlayerPrefs.SetInt ( nombreCondicionNumerica , 100);
 	}
 	public virtual void reseteoValoresCond()
 	{
-		PlayerPrefs.SetString ( "nombreCondicion1" , string.Empty );
-		PlayerPrefs.SetString ( "nombreCondicion2" , string.Empty );
-		PlayerPrefs.SetString ( "nombreCondicion3" , string.Empty );
-		PlayerPrefs.SetInt ( "nombreCondicionNumerica" , 0);
+		PlayerPrefs.SetString ( nombreCondicion1 , string.Empty );
+		PlayerPrefs.SetString ( nombreCondicion2 , string.Empty );
+		PlayerPrefs.SetString ( nombreCondicion3 , string.Empty );
+		PlayerPrefs.SetInt ( nombreCondicionNumerica , 0);
 	}
 
 	public virtual void pasoElTiempo()

@@ -79,7 +79,7 @@ public class sistemaDiario : MonoBehaviour
 		DateTime IAP_Reward_Time = Convert.ToDateTime (guardosTiempo);       
 		TimeSpan TimeRemaining = IAP_Reward_Time.Subtract( DateTime.Now );
 		// Day 1 has no wait: the remaining time is forced to zero.
-		if ( PlayerPrefs.GetInt("nivelDiarioDeJugador") == 1) TimeRemaining = DateTime.Now.Subtract (DateTime.Now);
+		if ( PlayerPrefs.GetInt("nivelDiarioDeJugador") == 1) TimeRemaining = TimeSpan.Zero;
 		if ( pasoTiempo == true ){ 
 			pasoTiempo = false;
 			// The deadline becomes now, but TimeRemaining was already computed, so the unlock
@@ -93,9 +93,8 @@ public class sistemaDiario : MonoBehaviour
 		regresivaTiempo6.text = TimeRemaining.Hours.ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
 		regresivaTiempo7.text = TimeRemaining.Hours.ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
 		regresivaTiempo8.text = TimeRemaining.Hours.ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
-		// time was read before this Now, so the right side is zero or slightly negative; the day
-		// unlocks once the remaining time reaches it.
-		if ( TimeRemaining <= time.Subtract( DateTime.Now ) ) {
+		// The day unlocks once the remaining time reaches zero.
+		if ( TimeRemaining <= TimeSpan.Zero ) {
 			this.sacoBloqueador();
 			mostrarRegresivas = false;
 		}

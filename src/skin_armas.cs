@@ -23,16 +23,15 @@ public class skin_armas : MonoBehaviour {
 		PlayerPrefs.SetString ("skinArma" , nombreSkin );
 		string _switch1_=(nombreSkin);
 		if (_switch1_==string.Empty){
-			// This assigns the parameter, which hides the static nombreSkin field.
-			nombreSkin = string.Empty ;
+			skin_armas.nombreSkin = string.Empty ;
 			this.GetComponent<Renderer>().material = SKINnormal;
 		}
 		else if (_switch1_=="EEUU"){
-			nombreSkin = "eeuu" ;
+			skin_armas.nombreSkin = "eeuu" ;
 			this.GetComponent<Renderer>().material = SKINeeuu;
 		}
 		else if (_switch1_=="BRASIL"){
-			nombreSkin = "brasil";
+			skin_armas.nombreSkin = "brasil";
 			this.GetComponent<Renderer>().material = SKINbbrasil;
 		}
 	}

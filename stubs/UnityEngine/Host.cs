@@ -39,7 +39,8 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Missing art: every reference a scene script leaves unset gets a blank object of the field's type.</summary>
+        /// <summary>Missing art: every reference a scene script leaves unset gets a blank object of the
+        /// field's type, and an unset string is empty, as the engine loads it.</summary>
         public static void FillBlanks()
         {
             foreach (GameObject go in objetos.ToArray())
@@ -53,7 +54,8 @@ namespace UnityEngine
                         if (f.IsDefined(typeof(NonSerializedAttribute)) || f.GetValue(c) != null) continue;
                         Type t = f.FieldType;
                         object blanco = null;
-                        if (t == typeof(GameObject)) blanco = Prefab(f.Name);
+                        if (t == typeof(string)) blanco = "";
+                        else if (t == typeof(GameObject)) blanco = Prefab(f.Name);
                         else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) blanco = Prefab(f.Name).AddComponent(t);
                         else if (typeof(Object).IsAssignableFrom(t) && !t.IsAbstract) blanco = Activator.CreateInstance(t, f.Name);
                         if (blanco != null) f.SetValue(c, blanco);
