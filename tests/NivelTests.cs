@@ -39,6 +39,21 @@ public class NivelTests : Escena
 		Assert.True (puntos.canvasGanoNivel.activeSelf);
 	}
 
+	[Fact]
+	public void Con_escena_final_el_nivel_se_gana_dos_segundos_despues ()
+	{
+		manejador_jugador_toon jugador = Ejemplo.ConstruirNivel ();
+		jugador.disparoEscenaAlFinal = true;
+		Correr (jugador, () => manejador_jugador_toon.llegueFinNivel);
+		Assert.False (vidasYpuntos.ganoNivel);
+		Assert.Equal (1, Cuantos ("balaEnemigo"));
+		Host.Run (1.9f);
+		Assert.False (vidasYpuntos.ganoNivel);
+		Assert.False (jugador.canvasGeneral.activeSelf);
+		Host.Run (0.2f);
+		Assert.True (vidasYpuntos.ganoNivel);
+	}
+
 	/// <summary>An object of that tag touching the player for one frame.</summary>
 	static void Golpe (manejador_jugador_toon jugador, string tag)
 	{
