@@ -20,9 +20,7 @@ namespace UnityEngine
     public struct RaycastHit
     {
         Collider col;
-        public Vector3 point;
-        public float distance;
-        internal RaycastHit(Collider col, Vector3 point, float distance) { this.col = col; this.point = point; this.distance = distance; }
+        internal RaycastHit(Collider col) { this.col = col; }
         public Collider collider { get { return col; } }
     }
 
@@ -70,7 +68,6 @@ namespace UnityEngine
         public HashSet<string> pendingTriggers = new HashSet<string>();
 
         public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
         public void SetTrigger(string name) { triggers.Add(name); pendingTriggers.Add(name); }
         public void ResetTrigger(string name) { pendingTriggers.Remove(name); }
 

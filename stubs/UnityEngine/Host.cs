@@ -301,7 +301,7 @@ namespace UnityEngine
                     float t = proy - (float)Math.Sqrt(r2 - perp2);
                     if (t < 0 || t > distancia || t >= mejor) continue;
                     mejor = t;
-                    hit = new RaycastHit(col, origen + d * t, t);
+                    hit = new RaycastHit(col);
                 }
             }
             return mejor != float.MaxValue;

@@ -204,8 +204,6 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
         public Transform parent { get { return padre; } set { SetParent(value); } }
         public Transform root { get { return padre == null ? this : padre.root; } }
-        public int childCount { get { return hijos.Count; } }
-        public Transform GetChild(int index) { return hijos[index]; }
 
         public Vector3 localPosition { get { return posicionLocal; } set { posicionLocal = value; } }
         public Quaternion localRotation { get { return rotacionLocal; } set { rotacionLocal = value; } }

@@ -47,7 +47,7 @@ namespace UnityEngine
         public static void LoadLevel(string name) { loadedLevelName = name; }
     }
 
-    public enum KeyCode { None = 0, Escape = 27, Space = 32 }
+    public enum KeyCode { None = 0, Escape = 27 }
 
     public static class Input
     {
