@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class Ejemplo
 {
-	static GameObject Objeto (string nombre, float z, string tag = "Untagged", float radioDisparador = 0f)
+	public static GameObject Objeto (string nombre, float z, string tag = "Untagged", float radioDisparador = 0f)
 	{
 		GameObject go = new GameObject (nombre);
 		go.tag = tag;

@@ -22,15 +22,7 @@ public abstract class Escena : IDisposable
 
 	protected static GameObject Objeto (string nombre, float z = 0, string tag = "Untagged", float radioDisparador = 0)
 	{
-		GameObject go = new GameObject (nombre);
-		go.tag = tag;
-		go.transform.position = new Vector3 (0, 0, z);
-		if (radioDisparador > 0) {
-			Collider col = go.AddComponent<Collider> ();
-			col.isTrigger = true;
-			col.radius = radioDisparador;
-		}
-		return go;
+		return Ejemplo.Objeto (nombre, z, tag, radioDisparador);
 	}
 
 	/// <summary>A scene object holding the script, its AudioSource, and blanks for its unset references.</summary>
