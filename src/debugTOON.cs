@@ -50,6 +50,8 @@ public class debugTOON : MonoBehaviour
 		PlayerPrefs.SetInt ("svd_comprada", 0);
 		PlayerPrefs.SetInt ("rpg_comprada", 0);
 		PlayerPrefs.SetInt ("knife_comprada", 0);
+		PlayerPrefs.SetInt ("g36_comprada", 0);
+		PlayerPrefs.SetInt ("pkm_comprada", 0);
 
 		PlayerPrefs.SetString ("armaRanura1", string.Empty);
 
@@ -80,6 +82,8 @@ public class debugTOON : MonoBehaviour
 		PlayerPrefs.SetInt ("svd_nivel", 1);
 		PlayerPrefs.SetInt ("rpg_nivel", 1);
 		PlayerPrefs.SetInt ("knife_nivel", 1);
+		PlayerPrefs.SetInt ("g36_nivel", 1);
+		PlayerPrefs.SetInt ("pkm_nivel", 1);
 
 
 

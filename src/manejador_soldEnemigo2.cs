@@ -536,8 +536,6 @@ public class manejador_soldEnemigo2 : MonoBehaviour {
 			proxPunto = 1;
 
 		if (proxPunto ==1) {			
-			// Every point waits esperaEnPunto1; esperaEnPunto2 and esperaEnPunto3 are not read
-			// here.
 			yield return new WaitForSeconds (esperaEnPunto1);
 			// The wait can be interrupted: if the enemy started attacking meanwhile it does not go
 			// back to patrol.
@@ -552,7 +550,7 @@ public class manejador_soldEnemigo2 : MonoBehaviour {
 
 		if (proxPunto ==2) {
 			if (estado_general ==ESPERA) {	
-				yield return new WaitForSeconds (esperaEnPunto1);					
+				yield return new WaitForSeconds (esperaEnPunto2);					
 				noDetectarPunto=true;
 				proximoPunto =punto2Guardia;
 				estado_general = ESPERA;	
@@ -562,7 +560,7 @@ public class manejador_soldEnemigo2 : MonoBehaviour {
 		}
 
 		if (proxPunto ==3) {
-			yield return new WaitForSeconds (esperaEnPunto1);
+			yield return new WaitForSeconds (esperaEnPunto3);
 			if (estado_general ==ESPERA) {	
 				noDetectarPunto=true;
 				proximoPunto =punto3Guardia;

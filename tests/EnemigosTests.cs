@@ -118,8 +118,12 @@ public class EnemigosTests : Escena
 		dynamic guardia = Soldado (tipo);
 		guardia.esperaCaminando = true;
 		guardia.esperaEnPunto1 = 1f;
-		guardia.proximoPunto = Objeto ("guardia", 0, "puntoDeGuardia", 0.5f);
-		guardia.proximoPunto.transform.position = new Vector3 (0, 0, 2);
+		guardia.esperaEnPunto2 = 2f;
+		guardia.esperaEnPunto3 = 3f;
+		guardia.proximoPunto = Guardia (0, 2);
+		guardia.punto1Guardia = Guardia (0, 5);
+		guardia.punto2Guardia = Guardia (3, 5);
+		guardia.punto3Guardia = Guardia (3, 0);
 		manejador_jugador_toon.shotpointActualJugad = 2;
 		Host.Frame ();
 		Assert.Equal (guardia.CAMINA, guardia.sub_estado);
@@ -128,6 +132,27 @@ public class EnemigosTests : Escena
 		Host.Run (1.5f);
 		Assert.Equal (guardia.CAMINA, guardia.sub_estado);
 		Assert.Same (guardia.punto1Guardia, guardia.proximoPunto);
+		// Each stop on the circuit lasts its own point's wait.
+		Assert.Equal (2f, Parada (guardia), 1);
+		Assert.Same (guardia.punto2Guardia, guardia.proximoPunto);
+		Assert.Equal (3f, Parada (guardia), 1);
+		Assert.Same (guardia.punto3Guardia, guardia.proximoPunto);
+	}
+
+	static GameObject Guardia (float x, float z)
+	{
+		GameObject punto = Objeto ("guardia", z, "puntoDeGuardia", 0.5f);
+		punto.transform.position = new Vector3 (x, 0, z);
+		return punto;
+	}
+
+	/// <summary>Walks to the next guard point and returns how long the soldier stands there.</summary>
+	static float Parada (dynamic s)
+	{
+		for (int i = 0; i < 900 && s.sub_estado != s.ESTA_PARADO; i++) Host.Frame ();
+		float parado = 0;
+		for (; parado < 10 && s.sub_estado == s.ESTA_PARADO; parado += 1f / 60f) Host.Frame ();
+		return parado;
 	}
 
 	[Fact]

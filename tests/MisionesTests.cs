@@ -255,13 +255,18 @@ public class MisionesTests : Escena
 		Assert.Equal (150, PlayerPrefs.GetInt ("diamantes"));
 		debug.ceroDiamantes ();
 		Assert.Equal (0, PlayerPrefs.GetInt ("diamantes"));
-		PlayerPrefs.SetInt ("svd_comprada", 10);
+		string[] armas = { "svd", "rpg", "g36", "pkm" };
+		foreach (string arma in armas) {
+			PlayerPrefs.SetInt (arma + "_comprada", 10);
+			PlayerPrefs.SetInt (arma + "_nivel", 3);
+		}
 		PlayerPrefs.SetString ("armaRanura1", "svd");
 		debug.ningunaArmaComprada ();
-		Assert.Equal (0, PlayerPrefs.GetInt ("svd_comprada"));
-		Assert.Equal ("", PlayerPrefs.GetString ("armaRanura1"));
-		PlayerPrefs.SetInt ("rpg_nivel", 4);
 		debug.nivelesArma0 ();
-		Assert.Equal (1, PlayerPrefs.GetInt ("rpg_nivel"));
+		foreach (string arma in armas) {
+			Assert.Equal (0, PlayerPrefs.GetInt (arma + "_comprada"));
+			Assert.Equal (1, PlayerPrefs.GetInt (arma + "_nivel"));
+		}
+		Assert.Equal ("", PlayerPrefs.GetString ("armaRanura1"));
 	}
 }

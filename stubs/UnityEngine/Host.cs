@@ -40,7 +40,7 @@ namespace UnityEngine
         }
 
         /// <summary>Missing art: every reference a scene script leaves unset gets a blank object of the
-        /// field's type, and an unset string is empty, as the engine loads it.</summary>
+        /// field's type, and an unset string or array is empty, as the engine loads it.</summary>
         public static void FillBlanks()
         {
             foreach (GameObject go in objetos.ToArray())
@@ -55,6 +55,7 @@ namespace UnityEngine
                         Type t = f.FieldType;
                         object blanco = null;
                         if (t == typeof(string)) blanco = "";
+                        else if (t.IsArray) blanco = Array.CreateInstance(t.GetElementType(), 0);
                         else if (t == typeof(GameObject)) blanco = Prefab(f.Name);
                         else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) blanco = Prefab(f.Name).AddComponent(t);
                         else if (typeof(Object).IsAssignableFrom(t) && !t.IsAbstract) blanco = Activator.CreateInstance(t, f.Name);
