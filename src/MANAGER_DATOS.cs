@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Boo.Lang.Runtime;
@@ -448,17 +449,15 @@ public class MANAGER_DATOS : MonoBehaviour
 		
 		//CREO LA PREFS SI LA FECHA ES NULA 
 		if( PlayerPrefs.GetString("FechaUltimoAcceso")==string.Empty )
-			PlayerPrefs.SetString("FechaUltimoAcceso", Convert.ToString(DateTime.Now));
+			PlayerPrefs.SetString("FechaUltimoAcceso", Convert.ToString(DateTime.Now, CultureInfo.InvariantCulture));
 		
 			
 		
 		//ASIGNO STRING Y LE HAGO LA CONVERSION
 		fechaDeBD = PlayerPrefs.GetString("FechaUltimoAcceso");
-		// The string was written with Convert.ToString(DateTime.Now), which uses the current
-		// culture's format, and is parsed back with that culture too. Convert.ToDateTime throws
-		// FormatException when the text cannot be parsed, and the exception leaves this method
-		// before the flag or the saved date is touched.
-		fecGuardadaEnBD = Convert.ToDateTime(fechaDeBD);
+		// Written and parsed in the invariant culture, so a change of the device's language or
+		// date format between launches reads the same date.
+		fecGuardadaEnBD = Convert.ToDateTime(fechaDeBD, CultureInfo.InvariantCulture);
 		
 		//COMPARO
 		fechaDelMomento = DateTime.Now;
@@ -477,7 +476,7 @@ public class MANAGER_DATOS : MonoBehaviour
 			// a full day from this grant, not from the latest launch. Example: saved 10:00 Monday,
 			// launch 11:00 Tuesday gives Days = 1, sets the flag and saves 11:00 Tuesday; a launch
 			// at 10:30 Wednesday gives Days = 0.
-			PlayerPrefs.SetString("FechaUltimoAcceso", Convert.ToString(DateTime.Now));
+			PlayerPrefs.SetString("FechaUltimoAcceso", Convert.ToString(DateTime.Now, CultureInfo.InvariantCulture));
 			
 			
 			
@@ -538,10 +537,9 @@ public class MANAGER_DATOS : MonoBehaviour
 	
 		//PARA AKSU	
 		string claveValor = null;
-		// The key is built as weapon name + stat name + the string stored under "nivel_aksu", e.g.
+		// The key is built as weapon name + stat name + the weapon's saved level, e.g.
 		// "fal" + "Alcance" + "3" gives "falAlcance3", the same shape as the preset field names.
-		// The level always comes from the aksu key, whatever weapon is passed.
-		claveValor = RuntimeServices.op_Addition(RuntimeServices.op_Addition(nombreArma , valorBuscado) , PlayerPrefs.GetString("nivel_aksu").ToString());
+		claveValor = RuntimeServices.op_Addition(RuntimeServices.op_Addition(nombreArma , valorBuscado) , PlayerPrefs.GetInt(nombreArma + "_nivel").ToString());
 		
 		
 	}

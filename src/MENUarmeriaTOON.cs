@@ -362,6 +362,7 @@ public class MENUarmeriaTOON : MonoBehaviour
 			manejadorSonidosCamara.huboCargaArma = true;
 			PlayerPrefs.SetString("armaRanura2", nombreDeArma);
 			indestructible.actualizarImagenRanuras(PlayerPrefs.GetString("armaRanura2"), 2);
+			StartCoroutine(cerrarPopUpRanuras());
 		}
 	}
 
@@ -427,7 +428,8 @@ public class MENUarmeriaTOON : MonoBehaviour
 		// can be bought repeatedly.
 		if (PlayerPrefs.GetInt(path) == 10 && PlayerPrefs.GetInt(nombreDeArma + "_nivel") < 5 && nombreDeArma != "grenade" && nombreDeArma != "molotov" && nombreDeArma != "rocket" && nombreDeArma != "medkit")
 		{
-			botonMejorar.SetActive(true);
+			// The knife is never upgraded: it shows use and the tick, but no upgrade.
+			botonMejorar.SetActive(nombreDeArma != "knife");
 			botonUse.SetActive(true);
 			tildeComprado.SetActive(true);
 		}

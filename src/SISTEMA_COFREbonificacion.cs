@@ -211,8 +211,8 @@ public class SISTEMA_COFREbonificacion : MonoBehaviour
 
 	public virtual void cobrarRecompensa()
 	{
-		// Always grants three rewards. Pressing the button again before the chest hides runs a
-		// second, overlapping sequence.
+		// Always grants three rewards. The button hides until the next chest, so one chest pays once.
+		botonCobrar.SetActive(false);
 		StartCoroutine(entregarRegalos(3));
 	}
 

@@ -38,12 +38,11 @@ public class granada : MonoBehaviour {
 	public virtual void OnTriggerEnter(Collider collisionInfo)
 	{
 		// Any untagged collider, such as the ground, stops the grenade and starts the fuse.
-		if (collisionInfo.gameObject.tag == "Untagged") {
+		// Only the first touch starts the fuse, so touching two at once still explodes once.
+		if (collisionInfo.gameObject.tag == "Untagged" && !dejarDeAvanzar) {
 
 			dejarDeAvanzar = true;
 
-			// Touching more than one untagged collider starts one fuse each, and the first to
-			// finish destroys the grenade.
 			StartCoroutine ( explotoEn (tiempo));
 
 		}

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using BxLib.BxAds;
 using System;
+using System.Globalization;
 
 
 [System.Serializable]
@@ -67,9 +68,9 @@ public class manejador_TIEMPOScofresBonific : MonoBehaviour {
 		DateTime now = System.DateTime.Now;
 		// The unlock time is local clock time, so changing the device clock moves it.
 		DateTime doneTime_1 = now.AddHours (cadaHoras) ;
-		// Stored as text in the current culture's format and read back the same way by
-		// Convert.ToDateTime.
-		string dateTimeString =  Convert.ToString (doneTime_1);
+		// Stored as text in the invariant culture and read back the same way, whatever the
+		// device's language.
+		string dateTimeString =  Convert.ToString (doneTime_1, CultureInfo.InvariantCulture);
 		PlayerPrefs.SetString (nombreDeObjeto + "ProxHabilitacion", dateTimeString);
 		PlayerPrefs.SetString (nombreDeObjeto + "Seteado", "SI");
 
@@ -83,16 +84,16 @@ public class manejador_TIEMPOScofresBonific : MonoBehaviour {
 		var theDateStored = PlayerPrefs.GetString (nombreDeObjeto + "ProxHabilitacion");
 
 		// Create a datetime object
-		var date2 = System.Convert.ToDateTime (theDateStored);
+		var date2 = System.Convert.ToDateTime (theDateStored, CultureInfo.InvariantCulture);
 
 		// Calculate timespan
 		var elapsedTime = date2.Subtract (theTimeNow);
 
 
 
-		// Shows hours, minutes and seconds without zero padding; days are dropped, so 25 hours
-		// left shows as 1:0:0.
-		regresivaTiempo.text = elapsedTime.Hours.ToString () + ":" + elapsedTime.Minutes.ToString () + ":" + elapsedTime.Seconds.ToString ();
+		// Shows hours, minutes and seconds without zero padding; whole days count as hours, so 25
+		// hours left shows as 25:0:0.
+		regresivaTiempo.text = ((int)elapsedTime.TotalHours).ToString () + ":" + elapsedTime.Minutes.ToString () + ":" + elapsedTime.Seconds.ToString ();
 		// Compares against a zero span: the chest is open once the time left is negative.
 		if (elapsedTime < (System.DateTime.Now.Subtract (System.DateTime.Now))) {
 
@@ -108,7 +109,7 @@ public class manejador_TIEMPOScofresBonific : MonoBehaviour {
 	{
 		
 		// Sets the unlock time to now, so the chest opens on the next check.
-		PlayerPrefs.SetString (nombreDeObjeto + "ProxHabilitacion", System.DateTime.Now.ToString ());
+		PlayerPrefs.SetString (nombreDeObjeto + "ProxHabilitacion", System.DateTime.Now.ToString (CultureInfo.InvariantCulture));
 
 	}
 

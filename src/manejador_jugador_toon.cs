@@ -913,8 +913,8 @@ public class manejador_jugador_toon : MonoBehaviour
         rpg.SetActive(false);
         ak47.SetActive(false);
         deserteagle.SetActive(false);
-        // 26 is the normal field of view. The sniper cases below replace it with the scrollbar
-        // value.
+        // 26 is the normal field of view. The sniper cases below replace it with the scope's zoom,
+        // mapped from the scrollbar.
         camara.GetComponent<Camera>().fieldOfView = 26;
         actulizarDatosArma(arma);
         // The timer is set from the delay just loaded, plus 0.5, so the new weapon's first shot
@@ -934,13 +934,13 @@ public class manejador_jugador_toon : MonoBehaviour
 				desactivAnimCamaraYA ();
                 ssg3000.SetActive(true);
                 rifleFrancotirador = "ssg3000";
-				camara.GetComponent<Camera>().fieldOfView=(scrollBarZoom.value);
+				camara.GetComponent<Camera>().fieldOfView=(valorMenorZoom + ((valorMayorZoom-valorMenorZoom)*scrollBarZoom.value));
          }
          if (arma == "svd"){
 				desactivAnimCamaraYA ();
                 svd.SetActive(true);
                 rifleFrancotirador = "svd";
-				camara.GetComponent<Camera>().fieldOfView=(scrollBarZoom.value);
+				camara.GetComponent<Camera>().fieldOfView=(valorMenorZoom + ((valorMayorZoom-valorMenorZoom)*scrollBarZoom.value));
          }
 
          if (arma == "uzi")  uzi.SetActive(true);
@@ -1080,8 +1080,8 @@ public class manejador_jugador_toon : MonoBehaviour
         else if (miArmaRanura2 == "ak47") ak47BotonR2.SetActive(true);
         else if (miArmaRanura2 == "uzi") uziBotonR2.SetActive(true);
         else if (miArmaRanura2 == "deserteagle") deserteagleBotonR2.SetActive(true);
-        else if (miArmaRanura2 == "ssg3000") { ssg3000BotonR2.SetActive(true); camara.GetComponent<Camera>().fieldOfView = scrollBarZoom.value;}
-        else if (miArmaRanura2 == "svd"){ svdBotonR2.SetActive(true); camara.GetComponent<Camera>().fieldOfView = scrollBarZoom.value;}
+        else if (miArmaRanura2 == "ssg3000") { ssg3000BotonR2.SetActive(true); camara.GetComponent<Camera>().fieldOfView = (valorMenorZoom + ((valorMayorZoom-valorMenorZoom)*scrollBarZoom.value));}
+        else if (miArmaRanura2 == "svd"){ svdBotonR2.SetActive(true); camara.GetComponent<Camera>().fieldOfView = (valorMenorZoom + ((valorMayorZoom-valorMenorZoom)*scrollBarZoom.value));}
         else if (miArmaRanura2 == "rpg") rpgBotonR2.SetActive(true);
         else if (miArmaRanura2 == "pkm") pkmBotonR2.SetActive(true);
 

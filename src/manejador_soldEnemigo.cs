@@ -536,9 +536,8 @@ public class manejador_soldEnemigo : MonoBehaviour
 		}
 		if (proxPunto == 2)
 		{
-			// For point 2, the state is checked before the wait rather than after it.
+			yield return new WaitForSeconds(esperaEnPunto2);
 			if (estado_general == ESPERA){
-				yield return new WaitForSeconds(esperaEnPunto2);
 					noDetectarPunto = true;
 					proximoPunto = punto2Guardia;
 					estado_general = ESPERA;

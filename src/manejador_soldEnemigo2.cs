@@ -549,8 +549,8 @@ public class manejador_soldEnemigo2 : MonoBehaviour {
 		}
 
 		if (proxPunto ==2) {
+			yield return new WaitForSeconds (esperaEnPunto2);
 			if (estado_general ==ESPERA) {	
-				yield return new WaitForSeconds (esperaEnPunto2);					
 				noDetectarPunto=true;
 				proximoPunto =punto2Guardia;
 				estado_general = ESPERA;	

@@ -48,8 +48,8 @@ public class manejador_tren: MonoBehaviour {
 				if (unaVez == false) {
 					unaVez = true;
 					// The destroy timer starts at the first moving frame, so tiempoHastaDestruir
-					// counts from the start of movement.
-					destruirEn ();
+					// counts from the start of movement; only a train set to destruirLuego goes.
+					if (destruirLuego) destruirEn ();
 					StartCoroutine (hacerSonido ());
 					trenObjeto.SetActive (true);
 				}

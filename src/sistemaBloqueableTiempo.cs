@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using UnityEngine.UI;
 
 /// <summary>
@@ -64,9 +65,9 @@ public class sistemaBloqueableTiempo : MonoBehaviour
 	{
 		DateTime time = DateTime.Now;             
 		DateTime proxHabilitacion = time.AddHours(habilitoEnHoras);     
-		// Stored in the current culture's date format; decidoSiHabilitado parses it back with
-		// Convert.ToDateTime under the same culture.
-		string  proxHabilitacionString  = Convert.ToString ( proxHabilitacion );
+		// Stored in the invariant culture; decidoSiHabilitado parses it back under the same
+		// culture, whatever the device's language.
+		string  proxHabilitacionString  = Convert.ToString ( proxHabilitacion, CultureInfo.InvariantCulture );
 		PlayerPrefs.SetString (nombreRef+"ProxHabilitacion", proxHabilitacionString);
 		PlayerPrefs.SetString (nombreRef+"Seteado", "SI");
 	}
@@ -74,7 +75,7 @@ public class sistemaBloqueableTiempo : MonoBehaviour
 	public virtual  void decidoSiHabilitado()
 	{
 		string guardosTiempo = PlayerPrefs.GetString (nombreRef+"ProxHabilitacion");
-		DateTime IAP_Reward_Time = Convert.ToDateTime (guardosTiempo);
+		DateTime IAP_Reward_Time = Convert.ToDateTime (guardosTiempo, CultureInfo.InvariantCulture);
 		TimeSpan TimeRemaining = IAP_Reward_Time.Subtract (DateTime.Now);
 		// A Reseteado value of SI is consumed once and acts like pasoElTiempo.
 		if ( PlayerPrefs.GetString ( nombreRef+"Reseteado") == "SI" ){
@@ -85,10 +86,10 @@ public class sistemaBloqueableTiempo : MonoBehaviour
 			pasoTiempo = false;
 			// The deadline becomes now, but TimeRemaining was already computed above, so the
 			// unlock shows on the next frame.
-			PlayerPrefs.SetString (nombreRef+"ProxHabilitacion", DateTime.Now.ToString());
+			PlayerPrefs.SetString (nombreRef+"ProxHabilitacion", DateTime.Now.ToString(CultureInfo.InvariantCulture));
 		}
-		// Hours leaves out whole days and the fields are not padded: 1 h 5 min 3 s shows as 1:5:3.
-		textoRegresiva.text = TimeRemaining.Hours.ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
+		// Whole days count as hours and the fields are not padded: 1 h 5 min 3 s shows as 1:5:3.
+		textoRegresiva.text = ((int)TimeRemaining.TotalHours).ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
 		// Now minus Now is about zero, so the object unblocks once the deadline is reached.
 		if ( TimeRemaining <= DateTime.Now.Subtract( DateTime.Now ) ) bloqueadorObjeto.SetActive ( false );
 		else bloqueadorObjeto.SetActive ( true );

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using System.Collections;
 using UnityEngine.UI;
 
@@ -67,7 +68,7 @@ public class sistemaDiario : MonoBehaviour
 	{
 		DateTime time = DateTime.Now;             
 		DateTime proxHabilitacion = time.AddHours(habilitoEnHoras);     
-		string  proxHabilitacionString  = Convert.ToString ( proxHabilitacion );
+		string  proxHabilitacionString  = Convert.ToString ( proxHabilitacion, CultureInfo.InvariantCulture );
 		PlayerPrefs.SetString (nombreRef+"ProxHabilitacion", proxHabilitacionString);
 		PlayerPrefs.SetString (nombreRef+"Seteado", "SI");
 	}
@@ -76,7 +77,7 @@ public class sistemaDiario : MonoBehaviour
 	{
 		DateTime time = DateTime.Now;             
 		string guardosTiempo = PlayerPrefs.GetString (nombreRef+"ProxHabilitacion");
-		DateTime IAP_Reward_Time = Convert.ToDateTime (guardosTiempo);       
+		DateTime IAP_Reward_Time = Convert.ToDateTime (guardosTiempo, CultureInfo.InvariantCulture);       
 		TimeSpan TimeRemaining = IAP_Reward_Time.Subtract( DateTime.Now );
 		// Day 1 has no wait: the remaining time is forced to zero.
 		if ( PlayerPrefs.GetInt("nivelDiarioDeJugador") == 1) TimeRemaining = TimeSpan.Zero;
@@ -84,15 +85,15 @@ public class sistemaDiario : MonoBehaviour
 			pasoTiempo = false;
 			// The deadline becomes now, but TimeRemaining was already computed, so the unlock
 			// takes effect on the next frame.
-			PlayerPrefs.SetString (nombreRef+"ProxHabilitacion", DateTime.Now.ToString());
+			PlayerPrefs.SetString (nombreRef+"ProxHabilitacion", DateTime.Now.ToString(CultureInfo.InvariantCulture));
 		}
-		regresivaTiempo2.text = TimeRemaining.Hours.ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
-		regresivaTiempo3.text = TimeRemaining.Hours.ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
-		regresivaTiempo4.text = TimeRemaining.Hours.ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
-		regresivaTiempo5.text = TimeRemaining.Hours.ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
-		regresivaTiempo6.text = TimeRemaining.Hours.ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
-		regresivaTiempo7.text = TimeRemaining.Hours.ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
-		regresivaTiempo8.text = TimeRemaining.Hours.ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
+		regresivaTiempo2.text = ((int)TimeRemaining.TotalHours).ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
+		regresivaTiempo3.text = ((int)TimeRemaining.TotalHours).ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
+		regresivaTiempo4.text = ((int)TimeRemaining.TotalHours).ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
+		regresivaTiempo5.text = ((int)TimeRemaining.TotalHours).ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
+		regresivaTiempo6.text = ((int)TimeRemaining.TotalHours).ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
+		regresivaTiempo7.text = ((int)TimeRemaining.TotalHours).ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
+		regresivaTiempo8.text = ((int)TimeRemaining.TotalHours).ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
 		// The day unlocks once the remaining time reaches zero.
 		if ( TimeRemaining <= TimeSpan.Zero ) {
 			this.sacoBloqueador();

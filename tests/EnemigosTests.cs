@@ -137,6 +137,26 @@ public class EnemigosTests : Escena
 		Assert.Same (guardia.punto2Guardia, guardia.proximoPunto);
 		Assert.Equal (3f, Parada (guardia), 1);
 		Assert.Same (guardia.punto3Guardia, guardia.proximoPunto);
+
+		// A shot heard while waiting at a guard point is not undone when the wait ends.
+		Host.Reset ();
+		dynamic alerta = Soldado (tipo);
+		alerta.esperaCaminando = true;
+		alerta.ataqueAlEscucharDisp = true;
+		alerta.ataqueDondeRecibeDisp = true;
+		alerta.esperaEnPunto2 = 2f;
+		alerta.proximoPunto = Guardia (0, 2);
+		alerta.punto1Guardia = Guardia (0, 5);
+		manejador_jugador_toon.shotpointActualJugad = 2;
+		Parada (alerta);
+		for (int i = 0; i < 900 && alerta.sub_estado != alerta.ESTA_PARADO; i++) Host.Frame ();
+		manejador_jugador_toon.avisoDispare = true;
+		Host.Frame ();
+		manejador_jugador_toon.avisoDispare = false;
+		Assert.Equal (alerta.ATACA, alerta.estado_general);
+		Host.Run (2.5f);
+		Assert.Equal (alerta.ATACA, alerta.estado_general);
+		Assert.Equal (alerta.DISPARA, alerta.sub_estado);
 	}
 
 	static GameObject Guardia (float x, float z)

@@ -1,5 +1,6 @@
 // Test helpers: a fresh scene and the objects the tests build in it.
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -7,6 +8,8 @@ using Xunit;
 
 public abstract class Escena : IDisposable
 {
+	readonly CultureInfo cultura = CultureInfo.CurrentCulture;
+
 	protected Escena ()
 	{
 		Host.Reset ();
@@ -17,6 +20,7 @@ public abstract class Escena : IDisposable
 	/// <summary>A script that threw fails its test, though the host goes on as the engine does.</summary>
 	public void Dispose ()
 	{
+		CultureInfo.CurrentCulture = cultura;
 		Assert.Empty (Host.Exceptions);
 	}
 
@@ -46,6 +50,9 @@ public abstract class Escena : IDisposable
 		hijo.transform.SetParent (padre.transform);
 		return hijo.AddComponent<T> ();
 	}
+
+	/// <summary>The device's language, as the player sets it between two launches.</summary>
+	protected static void Cultura (string nombre) { CultureInfo.CurrentCulture = new CultureInfo (nombre); }
 
 	protected static AudioClip Clip (string nombre) { return new AudioClip (nombre); }
 

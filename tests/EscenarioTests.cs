@@ -19,6 +19,7 @@ public class EscenarioTests : Escena
 		tren.gravity = 0;
 		tren.tiempoHastaSonido = 1;
 		tren.tiempoHastaDestruir = 3;
+		tren.destruirLuego = true;
 		Host.FillBlanks ();
 		Host.Run (1f);
 		Assert.False (tren.trenObjeto.activeSelf);
@@ -35,6 +36,17 @@ public class EscenarioTests : Escena
 		Assert.NotNull (GameObject.Find ("manejador_tren"));
 		Host.Run (0.2f);
 		Assert.Null (GameObject.Find ("manejador_tren"));
+
+		Host.Reset ();
+		manejador_tren queda = Script<manejador_tren> ();
+		queda.gameObject.AddComponent<CharacterController> ();
+		queda.activarAutomatico = true;
+		queda.soyObjectoPunto = 2;
+		queda.tiempoHastaDestruir = 3;
+		Host.FillBlanks ();
+		Host.Run (3.5f);
+		Assert.True (queda.trenObjeto.activeSelf);
+		Assert.NotNull (GameObject.Find ("manejador_tren"));
 	}
 
 	[Fact]

@@ -119,6 +119,12 @@ public class MenuTests : Escena
 		Assert.Equal (2, PlayerPrefs.GetInt ("cantidad_granadas"));
 		Assert.Equal (96, PlayerPrefs.GetInt ("diamantes"));
 		Assert.False (armeria.botonUse.activeSelf);
+
+		IrA (armeria, "knife");
+		armeria.comprarArma ();
+		Host.Frame ();
+		Assert.True (armeria.botonUse.activeSelf);
+		Assert.False (armeria.botonMejorar.activeSelf);
 	}
 
 	[Fact]

@@ -1,6 +1,7 @@
 // Missions, timers, the bonus chest, game data and debug tools.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -73,9 +74,16 @@ public class MisionesTests : Escena
 			Assert.False (diario.bloqueadorDay1.activeSelf);
 		}
 		PlayerPrefs.SetInt ("nivelDiarioDeJugador", 3);
-		PlayerPrefs.SetString ("diarioProxHabilitacion", Convert.ToString (DateTime.Now.AddMinutes (-1)));
+		PlayerPrefs.SetString ("diarioProxHabilitacion", Convert.ToString (DateTime.Now.AddMinutes (-1), CultureInfo.InvariantCulture));
 		Host.Frame ();
 		Assert.False (diario.bloqueadorDay3.activeSelf);
+		// A deadline saved before the device's language changed still holds the next day.
+		Cultura ("fa-IR");
+		diario.ganoNivel ();
+		Host.Frame ();
+		Cultura ("en-US");
+		Host.Frame ();
+		Assert.True (diario.bloqueadorDay4.activeSelf);
 		diario.botonVolverMenu ();
 		Host.Run (0.35f);
 		Assert.Equal ("MuestraEscenario", Application.loadedLevelName);
@@ -110,6 +118,9 @@ public class MisionesTests : Escena
 		Assert.False (mision.cuentaRegre.activeSelf);
 
 		PlayerPrefs.SetString ("armaComprada", "SI");
+		Cultura ("fa-IR");
+		Host.Frame ();
+		Cultura ("en-US");
 		Host.Frame ();
 		Assert.True (mision.tildeCondicion2.activeSelf);
 		Assert.True (mision.cuentaRegre.activeSelf);
@@ -172,7 +183,13 @@ public class MisionesTests : Escena
 		Assert.True (cofre.bloqueadorBotonCofre.activeSelf);
 		Assert.True (cofre.textoRegre.activeSelf);
 
-		PlayerPrefs.SetString ("cofreProxHabilitacion", Convert.ToString (DateTime.Now.AddSeconds (-2)));
+		Cultura ("fa-IR");
+		cofre.setearProxCofre ();
+		Cultura ("en-US");
+		Host.Frame ();
+		Assert.False (cofre.cofreHabilitado);
+
+		PlayerPrefs.SetString ("cofreProxHabilitacion", Convert.ToString (DateTime.Now.AddSeconds (-2), CultureInfo.InvariantCulture));
 		Host.Frame ();
 		Assert.True (cofre.cofreHabilitado);
 	}
@@ -197,6 +214,7 @@ public class MisionesTests : Escena
 		Dictionary<string, int> esperado = new Dictionary<string, int> ();
 		List<string> premios = new List<string> ();
 		cofre.cobrarRecompensa ();
+		Assert.False (cofre.botonCobrar.activeSelf);
 		for (int i = 0; i < 600; i++) {
 			Host.Frame ();
 			string texto = cofre.textoRegalo.text;
@@ -222,16 +240,27 @@ public class MisionesTests : Escena
 		Assert.False (MANAGER_DATOS.pagar_Recompensa_diria);
 		Assert.NotEqual ("", PlayerPrefs.GetString ("FechaUltimoAcceso"));
 
-		PlayerPrefs.SetString ("FechaUltimoAcceso", Convert.ToString (DateTime.Now.AddHours (-23)));
+		PlayerPrefs.SetString ("FechaUltimoAcceso", Convert.ToString (DateTime.Now.AddHours (-23), CultureInfo.InvariantCulture));
 		Script<MANAGER_DATOS> ();
 		Host.Frame ();
 		Assert.False (MANAGER_DATOS.pagar_Recompensa_diria);
 
-		PlayerPrefs.SetString ("FechaUltimoAcceso", Convert.ToString (DateTime.Now.AddHours (-25)));
+		PlayerPrefs.SetString ("FechaUltimoAcceso", Convert.ToString (DateTime.Now.AddHours (-25), CultureInfo.InvariantCulture));
 		Script<MANAGER_DATOS> ();
 		Host.Frame ();
 		Assert.True (MANAGER_DATOS.pagar_Recompensa_diria);
-		Assert.True ((DateTime.Now - Convert.ToDateTime (PlayerPrefs.GetString ("FechaUltimoAcceso"))).TotalMinutes < 1);
+		Assert.True ((DateTime.Now - Convert.ToDateTime (PlayerPrefs.GetString ("FechaUltimoAcceso"), CultureInfo.InvariantCulture)).TotalMinutes < 1);
+
+		// The device's language changes between two launches.
+		MANAGER_DATOS.pagar_Recompensa_diria = false;
+		PlayerPrefs.SetString ("FechaUltimoAcceso", "");
+		Cultura ("fa-IR");
+		Script<MANAGER_DATOS> ();
+		Host.Frame ();
+		Cultura ("en-US");
+		Script<MANAGER_DATOS> ();
+		Host.Frame ();
+		Assert.False (MANAGER_DATOS.pagar_Recompensa_diria);
 
 		MANAGER_DATOS.actualizoArmasEnRanura (2, "fal");
 		MANAGER_DATOS.actualizoArmasEnRanura (3, "uzi");

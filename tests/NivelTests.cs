@@ -115,6 +115,18 @@ public class NivelTests : Escena
 		Assert.True (jugador.g36.activeSelf);
 		Assert.False (jugador.aksu.activeSelf);
 
+		// A sniper rifle taken while running already has the scope's zoom.
+		PlayerPrefs.SetInt ("svd_nivel", 1);
+		jugador.valorMenorZoom = 10;
+		jugador.valorMayorZoom = 60;
+		jugador.scrollBarZoom.value = 0.5f;
+		jugador.cambiarElArma ("svd");
+		Host.Run (0.3f);
+		Assert.NotEqual (jugador.PUNTODEDISPARO, jugador.estado_general);
+		Assert.Equal (35f, jugador.camara.GetComponent<Camera> ().fieldOfView);
+		jugador.cambiarElArma ("g36");
+		Host.Run (0.3f);
+
 		jugador.balasQueQuedan = 0;
 		Host.Frame ();
 		Assert.Equal (30, jugador.balasQueQuedan);
@@ -125,10 +137,6 @@ public class NivelTests : Escena
 		Assert.True (jugador.botonDispararCanvas.activeSelf);
 
 		for (int i = 0; i < 600 && jugador.estado_general != jugador.PUNTODEDISPARO; i++) Host.Frame ();
-		PlayerPrefs.SetInt ("svd_nivel", 1);
-		jugador.valorMenorZoom = 10;
-		jugador.valorMayorZoom = 60;
-		jugador.scrollBarZoom.value = 0.5f;
 		jugador.cambiarElArma ("svd");
 		Host.Run (0.3f);
 		Assert.True (jugador.soyRifleFrancotirador);

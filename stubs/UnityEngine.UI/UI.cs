@@ -13,6 +13,9 @@ namespace UnityEngine.UI
 
     public class Scrollbar : Behaviour
     {
-        public float value;
+        float valor;
+
+        /// <summary>Kept between 0 and 1, as the engine's scrollbar keeps it.</summary>
+        public float value { get { return valor; } set { valor = System.Math.Clamp(value, 0f, 1f); } }
     }
 }
