@@ -449,15 +449,17 @@ public class MANAGER_DATOS : MonoBehaviour
 		
 		//CREO LA PREFS SI LA FECHA ES NULA 
 		if( PlayerPrefs.GetString("FechaUltimoAcceso")==string.Empty )
-			PlayerPrefs.SetString("FechaUltimoAcceso", Convert.ToString(DateTime.Now, CultureInfo.InvariantCulture));
+			PlayerPrefs.SetString("FechaUltimoAcceso", DateTime.Now.ToString("o", CultureInfo.InvariantCulture));
 		
 			
 		
 		//ASIGNO STRING Y LE HAGO LA CONVERSION
 		fechaDeBD = PlayerPrefs.GetString("FechaUltimoAcceso");
-		// Written and parsed in the invariant culture, so a change of the device's language or
-		// date format between launches reads the same date.
-		fecGuardadaEnBD = Convert.ToDateTime(fechaDeBD, CultureInfo.InvariantCulture);
+		// The date is written in the ISO round-trip format, which Convert.ToDateTime reads the same
+		// under any culture, so a change of the device's language or date format between launches
+		// reads the same date. A date an earlier build saved in the culture's own format still
+		// reads under that culture.
+		fecGuardadaEnBD = Convert.ToDateTime(fechaDeBD);
 		
 		//COMPARO
 		fechaDelMomento = DateTime.Now;
@@ -476,7 +478,7 @@ public class MANAGER_DATOS : MonoBehaviour
 			// a full day from this grant, not from the latest launch. Example: saved 10:00 Monday,
 			// launch 11:00 Tuesday gives Days = 1, sets the flag and saves 11:00 Tuesday; a launch
 			// at 10:30 Wednesday gives Days = 0.
-			PlayerPrefs.SetString("FechaUltimoAcceso", Convert.ToString(DateTime.Now, CultureInfo.InvariantCulture));
+			PlayerPrefs.SetString("FechaUltimoAcceso", DateTime.Now.ToString("o", CultureInfo.InvariantCulture));
 			
 			
 			

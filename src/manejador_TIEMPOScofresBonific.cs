@@ -68,9 +68,9 @@ public class manejador_TIEMPOScofresBonific : MonoBehaviour {
 		DateTime now = System.DateTime.Now;
 		// The unlock time is local clock time, so changing the device clock moves it.
 		DateTime doneTime_1 = now.AddHours (cadaHoras) ;
-		// Stored as text in the invariant culture and read back the same way, whatever the
-		// device's language.
-		string dateTimeString =  Convert.ToString (doneTime_1, CultureInfo.InvariantCulture);
+		// Stored as text in the ISO round-trip format, which Convert.ToDateTime reads back the same
+		// whatever the device's language.
+		string dateTimeString =  doneTime_1.ToString ("o", CultureInfo.InvariantCulture);
 		PlayerPrefs.SetString (nombreDeObjeto + "ProxHabilitacion", dateTimeString);
 		PlayerPrefs.SetString (nombreDeObjeto + "Seteado", "SI");
 
@@ -84,7 +84,7 @@ public class manejador_TIEMPOScofresBonific : MonoBehaviour {
 		var theDateStored = PlayerPrefs.GetString (nombreDeObjeto + "ProxHabilitacion");
 
 		// Create a datetime object
-		var date2 = System.Convert.ToDateTime (theDateStored, CultureInfo.InvariantCulture);
+		var date2 = System.Convert.ToDateTime (theDateStored);
 
 		// Calculate timespan
 		var elapsedTime = date2.Subtract (theTimeNow);
@@ -109,7 +109,7 @@ public class manejador_TIEMPOScofresBonific : MonoBehaviour {
 	{
 		
 		// Sets the unlock time to now, so the chest opens on the next check.
-		PlayerPrefs.SetString (nombreDeObjeto + "ProxHabilitacion", System.DateTime.Now.ToString (CultureInfo.InvariantCulture));
+		PlayerPrefs.SetString (nombreDeObjeto + "ProxHabilitacion", System.DateTime.Now.ToString ("o", CultureInfo.InvariantCulture));
 
 	}
 

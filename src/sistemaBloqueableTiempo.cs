@@ -65,9 +65,9 @@ public class sistemaBloqueableTiempo : MonoBehaviour
 	{
 		DateTime time = DateTime.Now;             
 		DateTime proxHabilitacion = time.AddHours(habilitoEnHoras);     
-		// Stored in the invariant culture; decidoSiHabilitado parses it back under the same
-		// culture, whatever the device's language.
-		string  proxHabilitacionString  = Convert.ToString ( proxHabilitacion, CultureInfo.InvariantCulture );
+		// Stored in the ISO round-trip format; decidoSiHabilitado parses it back with
+		// Convert.ToDateTime the same whatever the device's language.
+		string  proxHabilitacionString  = proxHabilitacion.ToString ( "o", CultureInfo.InvariantCulture );
 		PlayerPrefs.SetString (nombreRef+"ProxHabilitacion", proxHabilitacionString);
 		PlayerPrefs.SetString (nombreRef+"Seteado", "SI");
 	}
@@ -75,7 +75,7 @@ public class sistemaBloqueableTiempo : MonoBehaviour
 	public virtual  void decidoSiHabilitado()
 	{
 		string guardosTiempo = PlayerPrefs.GetString (nombreRef+"ProxHabilitacion");
-		DateTime IAP_Reward_Time = Convert.ToDateTime (guardosTiempo, CultureInfo.InvariantCulture);
+		DateTime IAP_Reward_Time = Convert.ToDateTime (guardosTiempo);
 		TimeSpan TimeRemaining = IAP_Reward_Time.Subtract (DateTime.Now);
 		// A Reseteado value of SI is consumed once and acts like pasoElTiempo.
 		if ( PlayerPrefs.GetString ( nombreRef+"Reseteado") == "SI" ){
@@ -86,7 +86,7 @@ public class sistemaBloqueableTiempo : MonoBehaviour
 			pasoTiempo = false;
 			// The deadline becomes now, but TimeRemaining was already computed above, so the
 			// unlock shows on the next frame.
-			PlayerPrefs.SetString (nombreRef+"ProxHabilitacion", DateTime.Now.ToString(CultureInfo.InvariantCulture));
+			PlayerPrefs.SetString (nombreRef+"ProxHabilitacion", DateTime.Now.ToString("o", CultureInfo.InvariantCulture));
 		}
 		// Whole days count as hours and the fields are not padded: 1 h 5 min 3 s shows as 1:5:3.
 		textoRegresiva.text = ((int)TimeRemaining.TotalHours).ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();

@@ -68,7 +68,7 @@ public class sistemaDiario : MonoBehaviour
 	{
 		DateTime time = DateTime.Now;             
 		DateTime proxHabilitacion = time.AddHours(habilitoEnHoras);     
-		string  proxHabilitacionString  = Convert.ToString ( proxHabilitacion, CultureInfo.InvariantCulture );
+		string  proxHabilitacionString  = proxHabilitacion.ToString ( "o", CultureInfo.InvariantCulture );
 		PlayerPrefs.SetString (nombreRef+"ProxHabilitacion", proxHabilitacionString);
 		PlayerPrefs.SetString (nombreRef+"Seteado", "SI");
 	}
@@ -77,7 +77,7 @@ public class sistemaDiario : MonoBehaviour
 	{
 		DateTime time = DateTime.Now;             
 		string guardosTiempo = PlayerPrefs.GetString (nombreRef+"ProxHabilitacion");
-		DateTime IAP_Reward_Time = Convert.ToDateTime (guardosTiempo, CultureInfo.InvariantCulture);       
+		DateTime IAP_Reward_Time = Convert.ToDateTime (guardosTiempo);       
 		TimeSpan TimeRemaining = IAP_Reward_Time.Subtract( DateTime.Now );
 		// Day 1 has no wait: the remaining time is forced to zero.
 		if ( PlayerPrefs.GetInt("nivelDiarioDeJugador") == 1) TimeRemaining = TimeSpan.Zero;
@@ -85,7 +85,7 @@ public class sistemaDiario : MonoBehaviour
 			pasoTiempo = false;
 			// The deadline becomes now, but TimeRemaining was already computed, so the unlock
 			// takes effect on the next frame.
-			PlayerPrefs.SetString (nombreRef+"ProxHabilitacion", DateTime.Now.ToString(CultureInfo.InvariantCulture));
+			PlayerPrefs.SetString (nombreRef+"ProxHabilitacion", DateTime.Now.ToString("o", CultureInfo.InvariantCulture));
 		}
 		regresivaTiempo2.text = ((int)TimeRemaining.TotalHours).ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();
 		regresivaTiempo3.text = ((int)TimeRemaining.TotalHours).ToString() + ":" + TimeRemaining.Minutes.ToString() + ":" + TimeRemaining.Seconds.ToString();

@@ -1,7 +1,6 @@
 // Missions, timers, the bonus chest, game data and debug tools.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -74,7 +73,7 @@ public class MisionesTests : Escena
 			Assert.False (diario.bloqueadorDay1.activeSelf);
 		}
 		PlayerPrefs.SetInt ("nivelDiarioDeJugador", 3);
-		PlayerPrefs.SetString ("diarioProxHabilitacion", Convert.ToString (DateTime.Now.AddMinutes (-1), CultureInfo.InvariantCulture));
+		PlayerPrefs.SetString ("diarioProxHabilitacion", Convert.ToString (DateTime.Now.AddMinutes (-1)));
 		Host.Frame ();
 		Assert.False (diario.bloqueadorDay3.activeSelf);
 		// A deadline saved before the device's language changed still holds the next day.
@@ -189,7 +188,7 @@ public class MisionesTests : Escena
 		Host.Frame ();
 		Assert.False (cofre.cofreHabilitado);
 
-		PlayerPrefs.SetString ("cofreProxHabilitacion", Convert.ToString (DateTime.Now.AddSeconds (-2), CultureInfo.InvariantCulture));
+		PlayerPrefs.SetString ("cofreProxHabilitacion", Convert.ToString (DateTime.Now.AddSeconds (-2)));
 		Host.Frame ();
 		Assert.True (cofre.cofreHabilitado);
 	}
@@ -240,16 +239,19 @@ public class MisionesTests : Escena
 		Assert.False (MANAGER_DATOS.pagar_Recompensa_diria);
 		Assert.NotEqual ("", PlayerPrefs.GetString ("FechaUltimoAcceso"));
 
-		PlayerPrefs.SetString ("FechaUltimoAcceso", Convert.ToString (DateTime.Now.AddHours (-23), CultureInfo.InvariantCulture));
+		// Dates an earlier build saved in the device's own format still read.
+		Cultura ("es-ES");
+
+		PlayerPrefs.SetString ("FechaUltimoAcceso", Convert.ToString (DateTime.Now.AddHours (-23)));
 		Script<MANAGER_DATOS> ();
 		Host.Frame ();
 		Assert.False (MANAGER_DATOS.pagar_Recompensa_diria);
 
-		PlayerPrefs.SetString ("FechaUltimoAcceso", Convert.ToString (DateTime.Now.AddHours (-25), CultureInfo.InvariantCulture));
+		PlayerPrefs.SetString ("FechaUltimoAcceso", Convert.ToString (DateTime.Now.AddHours (-25)));
 		Script<MANAGER_DATOS> ();
 		Host.Frame ();
 		Assert.True (MANAGER_DATOS.pagar_Recompensa_diria);
-		Assert.True ((DateTime.Now - Convert.ToDateTime (PlayerPrefs.GetString ("FechaUltimoAcceso"), CultureInfo.InvariantCulture)).TotalMinutes < 1);
+		Assert.True ((DateTime.Now - Convert.ToDateTime (PlayerPrefs.GetString ("FechaUltimoAcceso"))).TotalMinutes < 1);
 
 		// The device's language changes between two launches.
 		MANAGER_DATOS.pagar_Recompensa_diria = false;
