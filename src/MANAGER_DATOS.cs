@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class MANAGER_DATOS : MonoBehaviour
@@ -519,7 +518,7 @@ public class MANAGER_DATOS : MonoBehaviour
 		{
 			// PlayerPrefs.GetInt returns 0 for a key never saved, and 0 matches none of the level
 			// branches.
-			nivelArma =  PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "Nivel"));
+			nivelArma =  PlayerPrefs.GetInt(arma + "Nivel");
 			var nivel = nivelArma;
 			if(nivel==1)
 			{}
@@ -541,7 +540,7 @@ public class MANAGER_DATOS : MonoBehaviour
 		string claveValor = null;
 		// The key is built as weapon name + stat name + the weapon's saved level, e.g.
 		// "fal" + "Alcance" + "3" gives "falAlcance3", the same shape as the preset field names.
-		claveValor = RuntimeServices.op_Addition(RuntimeServices.op_Addition(nombreArma , valorBuscado) , PlayerPrefs.GetInt(nombreArma + "_nivel").ToString());
+		claveValor = nombreArma + valorBuscado + PlayerPrefs.GetInt(nombreArma + "_nivel").ToString();
 		
 		
 	}

@@ -3,7 +3,6 @@ using System.Collections;
 using BxLib.BxAds;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 /// <summary>
 /// Bonus chest. entregarCofre arms it, Update shows it on the next frame, and cobrarRecompensa
@@ -110,7 +109,7 @@ public class SISTEMA_COFREbonificacion : MonoBehaviour
 			// when the value is exactly 1.0, so case 10 is rare and the other cases are about 10%
 			// each. For example, 0.57 gives 5.
 			aleat = UnityEngine.Random.value;
-			aleatInt = UnityBuiltins.parseInt(aleat * 10);
+			aleatInt = (int)(aleat * 10);
 			refNumAleat = aleatInt;
 			imagenRegalo.SetActive(true);
 			// Rewards are written to PlayerPrefs the moment they appear. Stopping the coroutine

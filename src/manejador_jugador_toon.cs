@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// This drives one player along up to eight firing points. He runs toward proximoPunto, stops at a
@@ -1265,7 +1264,7 @@ public class manejador_jugador_toon : MonoBehaviour
         // previous values stay. A name with no case, such as knife, also keeps them.
         switch (arma) {
             case "aksu":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
                     //modifico las proiedades del aksu segun el nivel que tenga
@@ -1300,7 +1299,7 @@ public class manejador_jugador_toon : MonoBehaviour
         break;
 
             case "fal":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
                     //modifico las proiedades del fal segun el nivel que tenga
@@ -1335,7 +1334,7 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "spas":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
                     cantBalasCargador = 5;
@@ -1368,7 +1367,7 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "mac10":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
 
@@ -1402,7 +1401,7 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "g36":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
 
@@ -1436,7 +1435,7 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "glock":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
 
@@ -1470,7 +1469,7 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "mp5k":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
 
@@ -1504,7 +1503,7 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "ak47":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {  
                     cantBalasCargador = 25;
@@ -1537,7 +1536,7 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "uzi":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
                     cantBalasCargador = 25;
@@ -1572,7 +1571,7 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "deserteagle":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
                     cantBalasCargador = 7;
@@ -1605,7 +1604,7 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "ssg3000":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
 
@@ -1646,7 +1645,7 @@ public class manejador_jugador_toon : MonoBehaviour
                 soyRifleFrancotirador = true;
                 break;
             case "svd":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
 
@@ -1685,7 +1684,7 @@ public class manejador_jugador_toon : MonoBehaviour
                 soyRifleFrancotirador = true;
                 break;
             case "rpg":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
 
@@ -1723,7 +1722,7 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
             break;
             case "pkm":
-                miNiveldeAksu = PlayerPrefs.GetInt(RuntimeServices.op_Addition(arma, "_nivel"));
+                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
                 if (miNiveldeAksu == 1)
                 {
 

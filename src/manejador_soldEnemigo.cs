@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class manejador_soldEnemigo : MonoBehaviour
@@ -455,22 +454,11 @@ public class manejador_soldEnemigo : MonoBehaviour
 	/// </summary>
 	public virtual void desactivoColliders()
 	{
-		object obj = null;
-		obj = gameObject.GetComponentsInChildren<Collider>();
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(obj);
-		Collider collider = default(Collider);
-		while (enumerator.MoveNext())
+		foreach (Collider collider in gameObject.GetComponentsInChildren<Collider>())
 		{
-			object current = enumerator.Current;
-			if (!(current is Collider))
-			{
-				current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(Collider));
-			}
-			collider = (Collider)current;
 			if (collider.gameObject != gameObject)
 			{
 				collider.enabled = false;
-				UnityRuntimeServices.Update(enumerator, collider);
 			}
 		}
 	}
