@@ -9,68 +9,68 @@ public class manejador_soldEnemigo : MonoBehaviour
 
 	public int sub_estado;
 
-	[HeaderAttribute("===> ESTADOS GENERALES")]
+	[Header("===> ESTADOS GENERALES")]
 	public int ESPERA;
 
 	public int ATACA;
 
-	[HeaderAttribute("===> SUB ESTADOS")]
+	[Header("===> SUB ESTADOS")]
 	public int CAMINA;
 
 	public int ESTA_PARADO;
 
-	[HeaderAttribute("====")]
+	[Header("====")]
 	public int CORRE;
 
 	public int DISPARA;
 
-	[TooltipAttribute("caso especial en que el enemigo dispara bazooka")]
-	[HeaderAttribute("==SETEO DE ENEMIGO==")]
+	[Tooltip("caso especial en que el enemigo dispara bazooka")]
+	[Header("==SETEO DE ENEMIGO==")]
 	public bool soyBAZOOKERO;
 
-	[TooltipAttribute("si quiero muestre escudo de premio especial por esta muerte")]
+	[Tooltip("si quiero muestre escudo de premio especial por esta muerte")]
 	public bool entregoPremioEspecial;
 
-	[TooltipAttribute("si quiero ponerle un delay hasta que inicie este enemigo")]
+	[Tooltip("si quiero ponerle un delay hasta que inicie este enemigo")]
 	public float tiempoHastaEmpezar;
 
-	[TooltipAttribute("de 0 a 5 el tipo de grito al morir >> 0 caso sin sonido el resto son gritos")]
+	[Tooltip("de 0 a 5 el tipo de grito al morir >> 0 caso sin sonido el resto son gritos")]
 	public int numeroGritoMuerte;
 
-	[TooltipAttribute("pongo el numero en el que quiero que se active el enemigo, cuando el jugador llega a ese shotpoint se va a activar. (hay 8 shotpoints)")]
+	[Tooltip("pongo el numero en el que quiero que se active el enemigo, cuando el jugador llega a ese shotpoint se va a activar. (hay 8 shotpoints)")]
 	public int soyEnemigoDeShotpoint;
 
-	[TooltipAttribute("si quiero que arranque atacando")]
+	[Tooltip("si quiero que arranque atacando")]
 	public bool atacarDeEntrada;
 
-	[TooltipAttribute("si arranco esperando, puede esperar haciendo guardia o caminando un circuito")]
+	[Tooltip("si arranco esperando, puede esperar haciendo guardia o caminando un circuito")]
 	public bool esperaCaminando;
 
-	[TooltipAttribute("si quiero que ataque apenas recibe disparo, sino corre hasta puntos de ataque y recien ahi dispara")]
+	[Tooltip("si quiero que ataque apenas recibe disparo, sino corre hasta puntos de ataque y recien ahi dispara")]
 	public bool ataqueDondeRecibeDisp;
 
-	[TooltipAttribute("si quiero que dispare desde donde arranca parado")]
+	[Tooltip("si quiero que dispare desde donde arranca parado")]
 	public bool disparoDesdeInicio;
 
-	[TooltipAttribute("si quiero que ataque al escuchar disparo de jugador")]
+	[Tooltip("si quiero que ataque al escuchar disparo de jugador")]
 	public bool ataqueAlEscucharDisp;
 
-	[TooltipAttribute("si quiero que grite algo pongo el tiempo en el que quiero que grite")]
+	[Tooltip("si quiero que grite algo pongo el tiempo en el que quiero que grite")]
 	public float gritarAlgoEn;
 
 	public int valorRestaBalazo;
 
-	[TooltipAttribute("cantidad de vida que le doy al personaje (voy a hacer que le resten de a 10) menor numero 10 mayor a decidir")]
+	[Tooltip("cantidad de vida que le doy al personaje (voy a hacer que le resten de a 10) menor numero 10 mayor a decidir")]
 	public int cantidadDeVida;
 
-	[TooltipAttribute("tiempo que espera en punto 1 de circuito espera")]
+	[Tooltip("tiempo que espera en punto 1 de circuito espera")]
 	public float esperaEnPunto1;
 
 	public float esperaEnPunto2;
 
 	public float esperaEnPunto3;
 
-	[TooltipAttribute("tiempo que espera en punto 1 de ataque")]
+	[Tooltip("tiempo que espera en punto 1 de ataque")]
 	public float esperaEnPtoAtaq1;
 
 	public float esperaEnPtoAtaq2;
@@ -79,7 +79,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 
 	public float tiempoHastaAcertarDisp;
 
-	[HeaderAttribute("=== character controller")]
+	[Header("=== character controller")]
 	public float gravity;
 
 	public float walkSpeed;
@@ -179,7 +179,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 	{
 		cantidadDeVidaInicial = cantidadDeVida;
 		// The kill only counts once this has run for a second.
-		StartCoroutine_Auto(activoMuerteEn());
+		StartCoroutine(activoMuerteEn());
 		if (disparoDesdeInicio)
 		{
 			estado_general = ATACA;
@@ -228,7 +228,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 		}
 		if (estoyActivo && !vidasYpuntos.perdioNivel)
 		{
-			CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
+			CharacterController characterController = GetComponent<CharacterController>();
 			Vector3 direction = transform.TransformDirection(Vector3.forward);
 			Vector3 direction2 = transform.TransformDirection(Vector3.right);
 			Vector3 direction3 = transform.TransformDirection(Vector3.up);
@@ -273,12 +273,12 @@ public class manejador_soldEnemigo : MonoBehaviour
 					{
 						escudoPremioEspecial.SetActive(true);
 						PlayerPrefs.SetInt("muerteEspecial", PlayerPrefs.GetInt("muerteEspecial") + 1);
-						StartCoroutine_Auto(apagarEscudo());
+						StartCoroutine(apagarEscudo());
 						manejadorSonidosCamara.huboMuerteEspecial = true;
 					}
 				}
 				animaMorir();
-				StartCoroutine_Auto(destruirEnemigo());
+				StartCoroutine(destruirEnemigo());
 				return;
 			}
 			// The alarm scream plays once, after gritarAlgoEn seconds of active time. Once
@@ -327,12 +327,12 @@ public class manejador_soldEnemigo : MonoBehaviour
 					// second.
 					transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(proximoPunto.transform.position - transform.position), 3 * Time.deltaTime);
 					// A constant downward move keeps the controller on the ground.
-					characterController.Move(direction3 * (0f - gravity) * Time.deltaTime);
+					characterController.Move(direction3 * -gravity * Time.deltaTime);
 					characterController.Move(direction * 0.7f * Time.deltaTime);
 				}
 				else if (sub_estado == ESTA_PARADO)
 				{
-					characterController.Move(direction3 * (0f - gravity) * Time.deltaTime);
+					characterController.Move(direction3 * -gravity * Time.deltaTime);
 					anim.SetBool("caminando", false);
 					anim.SetBool("corriendo", false);
 				}
@@ -343,7 +343,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 				{
 					// The rotation constraint is turned off so the enemy can turn freely to face
 					// the player.
-					RotationConstraint contactConstraint = (RotationConstraint)GetComponent(typeof(RotationConstraint));
+					RotationConstraint contactConstraint = GetComponent<RotationConstraint>();
 					contactConstraint.enabled = false;
 					transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(GameObject.Find("ContenedorJUGADOR").transform.position - transform.position), 4 * Time.deltaTime);
 					anim.SetBool("corriendo", false);
@@ -362,11 +362,11 @@ public class manejador_soldEnemigo : MonoBehaviour
 					if (contTiempoEntreDisparos >= tiempoEntreDisparos)
 					{
 						contTiempoEntreDisparos = 0f;
-						StartCoroutine_Auto(saleChispaYSonidoEn());
+						StartCoroutine(saleChispaYSonidoEn());
 						anim.SetTrigger("disparoRafaga");
 						if (acertarDisparo == true)
 						{
-							StartCoroutine_Auto(saleDisparoEn());
+							StartCoroutine(saleDisparoEn());
 						}
 					}
 				}
@@ -376,7 +376,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 					anim.SetBool("corriendo", true);
 					anim.SetBool("caminando", false);
 					transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(proximoPunto.transform.position - transform.position), 4 * Time.deltaTime);
-					characterController.Move(direction3 * (0f - gravity) * Time.deltaTime);
+					characterController.Move(direction3 * -gravity * Time.deltaTime);
 					characterController.Move(direction * 3 * Time.deltaTime);
 				}
 			}
@@ -401,7 +401,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 					primeraVezRecibe = true;
 					estado_general = ATACA;
 					sub_estado = CORRE;
-					StartCoroutine_Auto(irAproximoPuntoAtaq());
+					StartCoroutine(irAproximoPuntoAtaq());
 				}
 			}
 			// Each hit subtracts the player's bullet strength. For example, with 100 health and
@@ -426,7 +426,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 			{
 				estado_general = ESPERA;
 				sub_estado = ESTA_PARADO;
-				StartCoroutine_Auto(irAproximoPunto());
+				StartCoroutine(irAproximoPunto());
 			}
 		}
 		else if (estado_general == ATACA)
@@ -437,7 +437,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 				{
 					estado_general = ATACA;
 					sub_estado = DISPARA;
-					StartCoroutine_Auto(irAproximoPuntoAtaq());
+					StartCoroutine(irAproximoPuntoAtaq());
 				}
 				if (collisionInfo.gameObject.tag == "puntoEmpiezaDisparar")
 				{
@@ -466,9 +466,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 	public virtual void animaMorir()
 	{
 		Debug.Log("ENTRE EN ANIMAR MORIR");
-		float value;
-		value = default(float);
-		value = UnityEngine.Random.value;
+		float value = UnityEngine.Random.value;
 		// Random.value falls in [0,1] and is split into five bands of 0.2, one death trigger per
 		// band.
 		if (value < 0.2f)
@@ -495,9 +493,9 @@ public class manejador_soldEnemigo : MonoBehaviour
 
 	public virtual void efectoSangrar()
 	{
-		((sangradorToon)(object)GetComponentInChildren(typeof(sangradorToon))).sangrar = true;
-		((sangradorToon2)(object)GetComponentInChildren(typeof(sangradorToon2))).sangrar = true;
-		((sangradorToon3)(object)GetComponentInChildren(typeof(sangradorToon3))).sangrar = true;
+		GetComponentInChildren<sangradorToon>().sangrar = true;
+		GetComponentInChildren<sangradorToon2>().sangrar = true;
+		GetComponentInChildren<sangradorToon3>().sangrar = true;
 	}
 
 	/// <summary>
@@ -519,7 +517,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 					proximoPunto = punto1Guardia;
 					estado_general = ESPERA;
 					sub_estado = CAMINA;
-					StartCoroutine_Auto(detectarPuntoEn(1.5f));
+					StartCoroutine(detectarPuntoEn(1.5f));
 				}
 		}
 		if (proxPunto == 2)
@@ -530,7 +528,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 					proximoPunto = punto2Guardia;
 					estado_general = ESPERA;
 					sub_estado = CAMINA;
-					StartCoroutine_Auto(detectarPuntoEn(1.5f));
+					StartCoroutine(detectarPuntoEn(1.5f));
 			}
 				
 		}
@@ -543,7 +541,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 					proximoPunto = punto3Guardia;
 					estado_general = ESPERA;
 					sub_estado = CAMINA;
-					StartCoroutine_Auto(detectarPuntoEn(1.5f));
+					StartCoroutine(detectarPuntoEn(1.5f));
 				}
 		}
 	}
@@ -573,7 +571,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 			proximoPunto = punto2Ataque;
 			estado_general = ATACA;
 			sub_estado = CORRE;
-			StartCoroutine_Auto(detectarPuntoEn(1f));
+			StartCoroutine(detectarPuntoEn(1f));
 		}
 		if (proxPuntAtaq == 2)
 		{
@@ -582,7 +580,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 			proximoPunto = punto1Ataque;
 			estado_general = ATACA;
 			sub_estado = CORRE;
-			StartCoroutine_Auto(detectarPuntoEn(1f));
+			StartCoroutine(detectarPuntoEn(1f));
 		}
 
 	}
@@ -593,12 +591,12 @@ public class manejador_soldEnemigo : MonoBehaviour
 		if (soyBAZOOKERO)
 		{
 			// The missile spawns 0.3 right and 1.7 up from the enemy's origin, in world axes.
-			GameObject newShot33 = (GameObject)UnityEngine.Object.Instantiate(balaEnemigo, new Vector3(transform.position.x + 0.3f, transform.position.y + 1.7f, transform.position.z), transform.rotation);
+			GameObject newShot33 = (GameObject)Instantiate(balaEnemigo, new Vector3(transform.position.x + 0.3f, transform.position.y + 1.7f, transform.position.z), transform.rotation);
 			newShot33.name = "misilenemigo";
 		}
 		else
 		{
-			GameObject newShot = (GameObject)UnityEngine.Object.Instantiate(balaEnemigo, transform.position, transform.rotation);
+			GameObject newShot = (GameObject)Instantiate(balaEnemigo, transform.position, transform.rotation);
 			newShot.name = "balaEnemigo";
 		}
 	}
@@ -608,8 +606,8 @@ public class manejador_soldEnemigo : MonoBehaviour
 		yield return new WaitForSeconds(0.3f);
 		if(PlayerPrefs.GetString("fxSound") == "SI")
 			GetComponent<AudioSource>().PlayOneShot(ruidoDisparo, 0.8f);
-		((chispaDisparo)(object)GetComponentInChildren(typeof(chispaDisparo))).chispazo = true;
-		((generador_balas_erradas)(object)GetComponentInChildren(typeof(generador_balas_erradas))).balaErrada = true;
+		GetComponentInChildren<chispaDisparo>().chispazo = true;
+		GetComponentInChildren<generador_balas_erradas>().balaErrada = true;
 	}
 	public virtual void aumentarCantPresas(){vidasYpuntos.cantPresasAtrapadas++;}
 	/// <summary>
@@ -625,7 +623,7 @@ public class manejador_soldEnemigo : MonoBehaviour
 	{
 		// The bar's x scale is the fraction of health left. For example, 60 of 100 gives 0.6, and
 		// negative health is clamped to 0.
-		tamanoBarra = ((float)cantidadDeVida * 1f / (float)cantidadDeVidaInicial) * 1f;
+		tamanoBarra = (float)cantidadDeVida / cantidadDeVidaInicial;
 		if (tamanoBarra <= 0f)
 		{
 			tamanoBarra = 0f;
@@ -648,6 +646,6 @@ public class manejador_soldEnemigo : MonoBehaviour
 		// later, 8 s after death in total.
 		yield return new WaitForSeconds(3f);
 		anim.enabled = false;
-		UnityEngine.Object.Destroy(gameObject, 5f);
+		Destroy(gameObject, 5f);
 	}
 }
