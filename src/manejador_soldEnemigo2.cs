@@ -205,7 +205,7 @@ public class manejador_soldEnemigo2 : MonoBehaviour {
 			} else {
 				estoyActivo = true;
 				//lo activo recien aqui
-				((Behaviour)anim).enabled =true;
+				anim.enabled =true;
 			}
 		}
 
@@ -285,7 +285,7 @@ public class manejador_soldEnemigo2 : MonoBehaviour {
 							transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (proximoPunto.transform.position - transform.position), 3 * Time.deltaTime); 
 							charCont.Move (up * -gravity * Time.deltaTime); 
 							//moviendo slow hasta el punto
-							charCont.Move (forward * (float)(0.7) * Time.deltaTime); 
+							charCont.Move (forward * 0.7f * Time.deltaTime); 
 							break;
 
 						case 2:
@@ -341,7 +341,7 @@ public class manejador_soldEnemigo2 : MonoBehaviour {
 							transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (proximoPunto.transform.position - transform.position), 4 * Time.deltaTime); 
 							charCont.Move (up * -gravity * Time.deltaTime);
 							//moviendo hacia el punto
-							charCont.Move (forward * (float)(3)  * Time.deltaTime); 
+							charCont.Move (forward * 3 * Time.deltaTime); 
 							break;	
 
 					}//fin switch substado dentro de estado 2	
@@ -507,8 +507,7 @@ public class manejador_soldEnemigo2 : MonoBehaviour {
 		Debug.Log ("ENTRE EN ANIMAR MORIR");
 		// Five equal bands of 0.2; two of them fire "muereB", so that animation is twice as likely
 		// and "muereD" is never used.
-		float num;
-		num = UnityEngine.Random.value;
+		float num = UnityEngine.Random.value;
 		if (num < 0.2f)
 			anim.SetTrigger ("muereA");
 		if (num >= 0.2f && num < 0.4f)
@@ -647,7 +646,7 @@ public class manejador_soldEnemigo2 : MonoBehaviour {
 
 	public virtual IEnumerator destruirEnemigo() {
 		yield return new WaitForSeconds (3);
-		((Behaviour)anim).enabled=false;
+		anim.enabled=false;
 		Destroy (gameObject, 5);
 	}
 }
