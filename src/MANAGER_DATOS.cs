@@ -11,7 +11,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	/// Inspector and scene data, so they reset to their initializers each time the program starts,
 	/// and anything meant to last must also go to PlayerPrefs.
 	/// </summary>
-	[NonSerialized]	[HeaderAttribute("===>TOON SNIPER")]	public static string armaRanura1;
+	[NonSerialized]	[Header("===>TOON SNIPER")]	public static string armaRanura1;
 	[NonSerialized]	public static string armaRanura2;
 	[NonSerialized]	public static int powerArmaSeleccionada;
 	[NonSerialized]	public static int cantidadBalasDeCargador;
@@ -35,8 +35,8 @@ public class MANAGER_DATOS : MonoBehaviour
 	[NonSerialized]	public static bool pagar_Recompensa_diria;
 	
 	//SETEO DE VALORES PARA TODAS LAS ARMAS
-	[NonSerialized][HeaderAttribute("===>VALORES PRESETEADOS PARA ARMAS")]
-	[HeaderAttribute("===>aksu //ametralladora")]
+	[NonSerialized][Header("===>VALORES PRESETEADOS PARA ARMAS")]
+	[Header("===>aksu //ametralladora")]
 	public static int aksuPotencia1= 10;
 	/// <summary>
 	/// Preset tables follow one pattern: weapon name, stat name, level 1 to 5. Potencia, Alcance
@@ -66,7 +66,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	[NonSerialized]	public static float aksuTiempoRecarga4 = 37;
 	[NonSerialized]	public static float aksuTiempoRecarga5 = 38;
 	
-	[NonSerialized][HeaderAttribute("===>fal")]
+	[NonSerialized][Header("===>fal")]
 	public static int falPotencia1 = 15;
 	[NonSerialized]	public static int falPotencia2 = 20;
 	[NonSerialized]	public static int falPotencia3 = 25;
@@ -92,7 +92,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	[NonSerialized]	public static float falTiempoRecarga5 = 47;
 	
 	//spas
-	[NonSerialized][HeaderAttribute("===>spas")]
+	[NonSerialized][Header("===>spas")]
 	public static int spasPotencia1 = 20;
 	[NonSerialized]	public static int spasPotencia2 = 25;
 	[NonSerialized]	public static int spasPotencia3 = 30;
@@ -123,7 +123,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	[NonSerialized]	public static float spasTiempoRecarga5 = 40;	
 	
 	//mac10
-	[NonSerialized][HeaderAttribute("===>mac10")]
+	[NonSerialized][Header("===>mac10")]
 	public static int mac10Potencia1 = 15;
 	[NonSerialized]	public static int mac10Potencia2 = 20;
 	[NonSerialized]	public static int mac10Potencia3 = 25;
@@ -149,7 +149,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	[NonSerialized]	public static float mac10TiempoRecarga5 = 50;		
 	
 	//g36	
-	[NonSerialized][HeaderAttribute("===>g36")]
+	[NonSerialized][Header("===>g36")]
 	public static int g36Potencia1 = 20;
 	[NonSerialized]	public static int g36Potencia2 = 25;
 	[NonSerialized]	public static int g36Potencia3 = 30;
@@ -175,7 +175,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	[NonSerialized]	public static float g36TiempoRecarga5 = 55;	
 	
 	//glock18	
-	[NonSerialized][HeaderAttribute("===>glock")]
+	[NonSerialized][Header("===>glock")]
 	public static int glockPotencia1 = 5;
 	[NonSerialized]	public static int glockPotencia2 = 10;
 	[NonSerialized]	public static int glockPotencia3 = 15;
@@ -202,7 +202,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	
 	
 	//mp5k		
-	[NonSerialized][HeaderAttribute("===>mp5k")]
+	[NonSerialized][Header("===>mp5k")]
 	public static int mp5kPotencia1 = 20;
 	[NonSerialized]	public static int mp5kPotencia2 = 25;
 	[NonSerialized]	public static int mp5kPotencia3 = 30;
@@ -228,7 +228,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	[NonSerialized]	public static float mp5kTiempoRecarga5 = 66;	
 	
 	//ak47	
-	[NonSerialized]	[HeaderAttribute("===>ak47")]
+	[NonSerialized]	[Header("===>ak47")]
 	public static int ak47Potencia1 = 35;
 	[NonSerialized]	public static int ak47Potencia2 = 40;
 	[NonSerialized]	public static int ak47Potencia3 = 45;
@@ -254,7 +254,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	[NonSerialized]	public static float ak47TiempoRecarga5 = 62;
 	
 	//uzi	
-	[NonSerialized][HeaderAttribute("===>uzi")]
+	[NonSerialized][Header("===>uzi")]
 	public static int uziPotencia1 = 40;
 	[NonSerialized]	public static int uziPotencia2 = 45;
 	[NonSerialized]	public static int uziPotencia3 = 48;
@@ -281,7 +281,7 @@ public class MANAGER_DATOS : MonoBehaviour
 		
 	
 	//deserteagle	
-	[NonSerialized][HeaderAttribute("===deserteagle")]
+	[NonSerialized][Header("===deserteagle")]
 	public static int deserteaglePotencia1 = 20;
 	[NonSerialized]	public static int deserteaglePotencia2 = 25;
 	[NonSerialized]	public static int deserteaglePotencia3 = 30;
@@ -310,7 +310,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	[NonSerialized]	public static float deserteagleTiempoRecarga5 = 62;		
 	
 	//ssg3000	
-	[NonSerialized][HeaderAttribute("===ssg3000")]
+	[NonSerialized][Header("===ssg3000")]
 	public static int ssg3000Potencia1 = 10;
 	[NonSerialized]	public static int ssg3000Potencia2 = 15;
 	[NonSerialized]	public static int ssg3000Potencia3 = 20;
@@ -336,7 +336,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	[NonSerialized]	public static float ssg3000TiempoRecarga5 = 40;			
 	
 	//svd	
-	[NonSerialized][HeaderAttribute("===svd")]
+	[NonSerialized][Header("===svd")]
 	public static int svdPotencia1 = 20;
 	[NonSerialized]	public static int svdPotencia2 = 25;
 	[NonSerialized]	public static int svdPotencia3 = 30;
@@ -361,7 +361,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	[NonSerialized]	public static float svdTiempoRecarga4 = 40;
 	[NonSerialized]	public static float svdTiempoRecarga5 = 60;	
 	//rpg	
-	[NonSerialized][HeaderAttribute("===rpg")]
+	[NonSerialized][Header("===rpg")]
 	public static int rpgPotencia1 = 80;
 	[NonSerialized]	public static int rpgPotencia2 = 85;
 	[NonSerialized]	public static int rpgPotencia3 = 90;
@@ -386,7 +386,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	[NonSerialized]	public static float rpgTiempoRecarga4 = 60;
 	[NonSerialized]	public static float rpgTiempoRecarga5 = 62;		
 	//pkm	
-	[NonSerialized][HeaderAttribute("===pkm")]
+	[NonSerialized][Header("===pkm")]
 	public static int pkmPotencia1 = 60;
 	[NonSerialized]	public static int pkmPotencia2 = 68;
 	[NonSerialized]	public static int pkmPotencia3 = 72;
@@ -417,7 +417,7 @@ public class MANAGER_DATOS : MonoBehaviour
 		// Keeps this object and its instance fields (mision, area, mision_text) alive across scene
 		// loads. Loading a scene that holds another copy of this object adds a second survivor,
 		// and its Start runs the daily check again.
-		DontDestroyOnLoad(gameObject.transform.gameObject);
+		DontDestroyOnLoad(gameObject);
 	
 		// Runs once per instance at startup, so the reward check happens on launch and not on
 		// every scene change.
@@ -440,12 +440,6 @@ public class MANAGER_DATOS : MonoBehaviour
 		// On the very first run the key is missing, GetString returns an empty string, today's
 		// date is stored, and the difference is zero days, so a new player never gets the reward
 		// on the first launch.
-		string fechaDeBD = null;
-		DateTime fecGuardadaEnBD = default(DateTime);
-		
-		DateTime fechaDelMomento = default(DateTime);
-		
-		
 		//CREO LA PREFS SI LA FECHA ES NULA 
 		if( PlayerPrefs.GetString("FechaUltimoAcceso")==string.Empty )
 			PlayerPrefs.SetString("FechaUltimoAcceso", DateTime.Now.ToString("o", CultureInfo.InvariantCulture));
@@ -453,15 +447,15 @@ public class MANAGER_DATOS : MonoBehaviour
 			
 		
 		//ASIGNO STRING Y LE HAGO LA CONVERSION
-		fechaDeBD = PlayerPrefs.GetString("FechaUltimoAcceso");
+		string fechaDeBD = PlayerPrefs.GetString("FechaUltimoAcceso");
 		// The date is written in the ISO round-trip format, which Convert.ToDateTime reads the same
 		// under any culture, so a change of the device's language or date format between launches
 		// reads the same date. A date an earlier build saved in the culture's own format still
 		// reads under that culture.
-		fecGuardadaEnBD = Convert.ToDateTime(fechaDeBD);
+		DateTime fecGuardadaEnBD = Convert.ToDateTime(fechaDeBD);
 		
 		//COMPARO
-		fechaDelMomento = DateTime.Now;
+		DateTime fechaDelMomento = DateTime.Now;
 		
 		
 		// Only whole days count: TimeSpan.Days truncates, so 23h59m gives 0 and no reward; 1d23h
@@ -491,8 +485,7 @@ public class MANAGER_DATOS : MonoBehaviour
 	{
 		// Only slots 1 and 2 exist. Any other number changes neither the static field nor
 		// PlayerPrefs and reports nothing.
-		var ranura = numRanura;		
-		if(ranura == 1)
+		if(numRanura == 1)
 		{
 			
 		armaRanura1 = arma;
@@ -500,7 +493,7 @@ public class MANAGER_DATOS : MonoBehaviour
 		// PlayerPrefs, so it outlasts a restart. The two must stay in step, since the static
 		// starts null on each launch until something sets it.
 		PlayerPrefs.SetString("armaRanura1", arma);
-		}else if(ranura == 2)
+		}else if(numRanura == 2)
 		{
 			armaRanura2 = arma;
 			PlayerPrefs.SetString("armaRanura2", arma);
@@ -513,13 +506,11 @@ public class MANAGER_DATOS : MonoBehaviour
 	/// </summary>
 	public static  void valoresActualesArma(string arma)
 	{
-		int nivelArma = default(int);
 		if(arma == "aksu")
 		{
 			// PlayerPrefs.GetInt returns 0 for a key never saved, and 0 matches none of the level
 			// branches.
-			nivelArma =  PlayerPrefs.GetInt(arma + "Nivel");
-			var nivel = nivelArma;
+			int nivel = PlayerPrefs.GetInt(arma + "Nivel");
 			if(nivel==1)
 			{}
 			else if(nivel==2)
@@ -536,11 +527,9 @@ public class MANAGER_DATOS : MonoBehaviour
 	public virtual void recuperarValorArma(string nombreArma, string valorBuscado)
 	{
 	
-		//PARA AKSU	
-		string claveValor = null;
 		// The key is built as weapon name + stat name + the weapon's saved level, e.g.
 		// "fal" + "Alcance" + "3" gives "falAlcance3", the same shape as the preset field names.
-		claveValor = nombreArma + valorBuscado + PlayerPrefs.GetInt(nombreArma + "_nivel").ToString();
+		string claveValor = nombreArma + valorBuscado + PlayerPrefs.GetInt(nombreArma + "_nivel").ToString();
 		
 		
 	}
@@ -592,12 +581,9 @@ public class MANAGER_DATOS : MonoBehaviour
 		int energia40 =10;
 
 		
-		int nivelJugador = default(int);
 		// PlayerPrefs.GetInt("nivel") is 0 when no level is saved. A level of 0, below 0 or above
 		// 40 matches no branch, so energiaEnemigos keeps its previous value, 0 on a fresh start.
-		nivelJugador = PlayerPrefs.GetInt("nivel");
-		
-		var nivel = nivelJugador;
+		int nivel = PlayerPrefs.GetInt("nivel");
 		if(nivel == 1)
 		{ energiaEnemigos = energia1;}
 		else if(nivel == 2)
@@ -682,9 +668,5 @@ public class MANAGER_DATOS : MonoBehaviour
 		// Both returns the value and leaves it in the static field, so HUD code can read either
 		// one.
 		return energiaEnemigos;
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

@@ -197,8 +197,8 @@ public class MENUarmeriaTOON : MonoBehaviour
 		// script shows up without a refresh call.
 		texturaRanura1.GetComponent<Image>().sprite = indestructible.texturaRanura1G;
 		texturaRanura2.GetComponent<Image>().sprite = indestructible.texturaRanura2G;
-		textoNombreRanura1.text = PlayerPrefs.GetString("armaRanura1").ToString();
-		textoNombreRanura2.text = PlayerPrefs.GetString("armaRanura2").ToString();
+		textoNombreRanura1.text = PlayerPrefs.GetString("armaRanura1");
+		textoNombreRanura2.text = PlayerPrefs.GetString("armaRanura2");
 		textoNombreArma.text = nombreDeArma;
 		textoNivelArma.text = PlayerPrefs.GetInt(nombreDeArma + "_nivel").ToString();
 		// costoArma returns null for any name it does not list, so every shown GameObject name
@@ -238,78 +238,78 @@ public class MENUarmeriaTOON : MonoBehaviour
 		{
 		case 1:
 			arma1.SetActive(true);
-			nombreDeArma = arma1.name.ToString();
+			nombreDeArma = arma1.name;
 			break;
 		case 2:
 			arma2.SetActive(true);
-			nombreDeArma = arma2.name.ToString();
+			nombreDeArma = arma2.name;
 			break;
 		case 3:
 			arma3.SetActive(true);
-			nombreDeArma = arma3.name.ToString();
+			nombreDeArma = arma3.name;
 			break;
 		case 4:
 			arma4.SetActive(true);
-			nombreDeArma = arma4.name.ToString();
+			nombreDeArma = arma4.name;
 			break;
 		case 5:
 			arma5.SetActive(true);
-			nombreDeArma = arma5.name.ToString();
+			nombreDeArma = arma5.name;
 			textoCostoArma.text = costoAksu.ToString();
 			break;
 		case 6:
 			arma6.SetActive(true);
-			nombreDeArma = arma6.name.ToString();
+			nombreDeArma = arma6.name;
 			break;
 		case 7:
 			arma7.SetActive(true);
-			nombreDeArma = arma7.name.ToString();
+			nombreDeArma = arma7.name;
 			break;
 		case 8:
 			arma8.SetActive(true);
-			nombreDeArma = arma8.name.ToString();
+			nombreDeArma = arma8.name;
 			break;
 		case 9:
 			arma9.SetActive(true);
-			nombreDeArma = arma9.name.ToString();
+			nombreDeArma = arma9.name;
 			textoCostoArma.text = costoAksu.ToString();
 			break;
 		case 10:
 			arma10.SetActive(true);
-			nombreDeArma = arma10.name.ToString();
+			nombreDeArma = arma10.name;
 			break;
 		case 11:
 			arma11.SetActive(true);
-			nombreDeArma = arma11.name.ToString();
+			nombreDeArma = arma11.name;
 			break;
 		case 12:
 			arma12.SetActive(true);
-			nombreDeArma = arma12.name.ToString();
+			nombreDeArma = arma12.name;
 			break;
 		case 13:
 			arma13.SetActive(true);
-			nombreDeArma = arma13.name.ToString();
+			nombreDeArma = arma13.name;
 			break;
 		// Index 14 shows arma17 and index 17 shows arma14. The browse order is not field order.
 		case 14:
 			arma17.SetActive(true);
-			nombreDeArma = arma17.name.ToString();
+			nombreDeArma = arma17.name;
 			break;
 		case 15:
 			arma15.SetActive(true);
-			nombreDeArma = arma15.name.ToString();
+			nombreDeArma = arma15.name;
 			break;
 		case 16:
 			arma16.SetActive(true);
-			nombreDeArma = arma16.name.ToString();
+			nombreDeArma = arma16.name;
 			break;
 		case 17:
 			arma14.SetActive(true);
-			nombreDeArma = arma14.name.ToString();
+			nombreDeArma = arma14.name;
 			break;
 		case 18:
 			botiquin.SetActive(true);
-			nombreDeArma = botiquin.name.ToString();
+			nombreDeArma = botiquin.name;
 			break;
 		}
 	}
@@ -421,12 +421,11 @@ public class MENUarmeriaTOON : MonoBehaviour
 
 	public virtual void elijoSiMostrarBotonUse()
 	{
-		string path = default(string);
-		path = nombreDeArma + "_comprada";
+		string claveComprada = nombreDeArma + "_comprada";
 		// The buy flag is stored as 10, not 1. Upgrade, use and the bought tick appear only below
 		// level 5, so reaching level 5 hides all three. Consumables never show them, because they
 		// can be bought repeatedly.
-		if (PlayerPrefs.GetInt(path) == 10 && PlayerPrefs.GetInt(nombreDeArma + "_nivel") < 5 && nombreDeArma != "grenade" && nombreDeArma != "molotov" && nombreDeArma != "rocket" && nombreDeArma != "medkit")
+		if (PlayerPrefs.GetInt(claveComprada) == 10 && PlayerPrefs.GetInt(nombreDeArma + "_nivel") < 5 && nombreDeArma != "grenade" && nombreDeArma != "molotov" && nombreDeArma != "rocket" && nombreDeArma != "medkit")
 		{
 			// The knife is never upgraded: it shows use and the tick, but no upgrade.
 			botonMejorar.SetActive(nombreDeArma != "knife");
@@ -450,11 +449,10 @@ public class MENUarmeriaTOON : MonoBehaviour
 			manejadorSonidosCamara.compra = true;
 			PlayerPrefs.SetInt("dinero", PlayerPrefs.GetInt("dinero") - costoArma(nombreDeArma)[0]);
 			PlayerPrefs.SetInt("diamantes", PlayerPrefs.GetInt("diamantes") - costoArma(nombreDeArma)[1]);
-			string path = default(string);
-			path = nombreDeArma + "_comprada";
+			string claveComprada = nombreDeArma + "_comprada";
 			// Marks the item bought even for consumables. Their counters below grow by one on each
 			// purchase.
-			PlayerPrefs.SetInt(path, 10);
+			PlayerPrefs.SetInt(claveComprada, 10);
 			if (nombreDeArma == "grenade")
 			{
 				PlayerPrefs.SetInt("cantidad_granadas", PlayerPrefs.GetInt("cantidad_granadas") + 1);
@@ -514,9 +512,7 @@ public class MENUarmeriaTOON : MonoBehaviour
 
 	public virtual void comprarSKIN()
 	{
-		string a = default(string);
-		a = skin_armas.nombreSkin;
-		Debug.Log(a);
+		Debug.Log(skin_armas.nombreSkin);
 		// Each skin costs 1200 diamonds and is a one-time buy flagged with 1. Buying it again or
 		// lacking diamonds plays the blocked sound.
 		if (skin_armas.nombreSkin == "eeuu")

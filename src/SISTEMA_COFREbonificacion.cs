@@ -82,10 +82,6 @@ public class SISTEMA_COFREbonificacion : MonoBehaviour
 		// granted and the chest stays open.
 		while (i <= numeroDeRegalos)
 		{
-			float aleat;
-			aleat = default(float);
-			int aleatInt;
-			aleatInt = default(int);
 			intDelFor = i;
 			// The opening animation and glow run only before the first reward. The 0.35 s wait
 			// lines the glow up with the lid animation.
@@ -108,8 +104,8 @@ public class SISTEMA_COFREbonificacion : MonoBehaviour
 			// Random.value is in [0,1] inclusive, so aleatInt ranges from 0 to 10. 10 happens only
 			// when the value is exactly 1.0, so case 10 is rare and the other cases are about 10%
 			// each. For example, 0.57 gives 5.
-			aleat = UnityEngine.Random.value;
-			aleatInt = (int)(aleat * 10);
+			float aleat = UnityEngine.Random.value;
+			int aleatInt = (int)(aleat * 10);
 			refNumAleat = aleatInt;
 			imagenRegalo.SetActive(true);
 			// Rewards are written to PlayerPrefs the moment they appear. Stopping the coroutine

@@ -14,8 +14,8 @@ public class manejador_jugador_toon : MonoBehaviour
 {
     //EN ESTA SECCION PONGO TODAS LAS VARIABLES EN POBLIC QUE PERO NO INFLUYEN EN OTRAS PORQUE SON ESTATICAS, SOLO PUBLIC SE VEN EN EL INSPECTOR
     //******************************************>
-    [HeaderAttribute("static > jugadorMurio (bool)")]
-    [HeaderAttribute("===>VARIABLES DE MANEJO")]
+    [Header("static > jugadorMurio (bool)")]
+    [Header("===>VARIABLES DE MANEJO")]
     [NonSerialized]
     public static bool jugadorMurio = false;
     public int estado_general;
@@ -23,21 +23,21 @@ public class manejador_jugador_toon : MonoBehaviour
     public float tiempoEntreDisparos;
     public GameObject camara;
     //******************************************>
-    [HeaderAttribute("===> ESTADOS GENERALES JUGADOR")]
+    [Header("===> ESTADOS GENERALES JUGADOR")]
     public int CORRIENDO;
     public int PUNTODEDISPARO;
     public int GANONIVEL;
 
     //******************************************>
-    [HeaderAttribute("===> SUB ESTADOS JUGADOR")]
-    [HeaderAttribute("=> de CORRE")]
+    [Header("===> SUB ESTADOS JUGADOR")]
+    [Header("=> de CORRE")]
     public int porAhoraNada;
-    [HeaderAttribute("=> de PUNTODEATAQUE")]
+    [Header("=> de PUNTODEATAQUE")]
     public int IDLE;
     public int APUNTANDO;
 
     //******************************************>
-    [HeaderAttribute("=== MOVIMIENTOS PUNTOS JUGAD")]
+    [Header("=== MOVIMIENTOS PUNTOS JUGAD")]
 
     public GameObject shotPoint1;
     public GameObject shotPoint2;
@@ -48,22 +48,22 @@ public class manejador_jugador_toon : MonoBehaviour
     public GameObject shotPoint7;
     public GameObject shotPoint8;
     public GameObject proximoPunto;
-    [TooltipAttribute("este valor me va a dar la cantidad de tiros entre reload y reload")]
-    [HeaderAttribute("=== SETEO JUGADOR=======<<<======<<<<<")]
+    [Tooltip("este valor me va a dar la cantidad de tiros entre reload y reload")]
+    [Header("=== SETEO JUGADOR=======<<<======<<<<<")]
     public int cantBalasCargador = 0;
-    [TooltipAttribute("para aumentar o disminuir la velocidad que corre el jugador (estaba en 4)")]
+    [Tooltip("para aumentar o disminuir la velocidad que corre el jugador (estaba en 4)")]
     public float valocidadCorre = 0;
-    [TooltipAttribute("para setear el tiempo entre disparo y disparo (esto debe ser modificado desp por cada arma)")]
+    [Tooltip("para setear el tiempo entre disparo y disparo (esto debe ser modificado desp por cada arma)")]
     public float SetTiempoEntredisparos = 0;
-    [TooltipAttribute("hace que la escena empiece detenida")]
+    [Tooltip("hace que la escena empiece detenida")]
     public bool empezarDetenido = false;
-    [TooltipAttribute("tiempo que esta todo detenido antes de empezar a jugar nivel (barra de carga)")]
+    [Tooltip("tiempo que esta todo detenido antes de empezar a jugar nivel (barra de carga)")]
     public float tiempoHastaEmpezar = 0;
-    [TooltipAttribute("define la vida que va a tener el jugador, despues este valor hay que tomarlo de un codigo comun")]
+    [Tooltip("define la vida que va a tener el jugador, despues este valor hay que tomarlo de un codigo comun")]
     public float vidaJugador = 0;
-    [TooltipAttribute("esto se activa si quiero disparar una escena final cuando el jugador gana el nivel (ejemplo helicoptero despega)")]
+    [Tooltip("esto se activa si quiero disparar una escena final cuando el jugador gana el nivel (ejemplo helicoptero despega)")]
     public bool disparoEscenaAlFinal = false;
-    [TooltipAttribute("si quiero que el jugador diga algo cuando arranca nivel, 0 > no dice nada")]
+    [Tooltip("si quiero que el jugador diga algo cuando arranca nivel, 0 > no dice nada")]
     public int gritoInicioNum = 0;
     public int cantidadDeBotiquines = 0;
     public int cantidadDeBombardeos = 0;
@@ -72,7 +72,7 @@ public class manejador_jugador_toon : MonoBehaviour
     public float valorMenorZoom = 0;
 
     //******************************************>
-    [HeaderAttribute("=== CANVAS JUGADOR=========")]
+    [Header("=== CANVAS JUGADOR=========")]
     public GameObject canvasApuntando;
     public GameObject canvasGeneral;
     public GameObject canvasIniciando;
@@ -85,7 +85,7 @@ public class manejador_jugador_toon : MonoBehaviour
     public GameObject botonDispararCanvas;
 
     //******************************************>
-    [HeaderAttribute("=== character controller")]
+    [Header("=== character controller")]
     public float gravity = 0;
     public float walkSpeed = 0;
     public float esperaXpunto = 0;
@@ -106,7 +106,7 @@ public class manejador_jugador_toon : MonoBehaviour
     //--------------------------------------------------------<
 
 
-    [HeaderAttribute("=== ARMAS")]
+    [Header("=== ARMAS")]
     public GameObject aksu;
     public GameObject mac10;
     public GameObject mp5k;
