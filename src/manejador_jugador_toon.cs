@@ -1022,8 +1022,7 @@ public class manejador_jugador_toon : MonoBehaviour
             }
         }
         StartCoroutine(sacarCanvasIniciando());
-        // 1 is the CORRIENDO value the constructor assigns.
-        estado_general = 1;
+        estado_general = CORRIENDO;
         
 
     }
@@ -1256,7 +1255,7 @@ public class manejador_jugador_toon : MonoBehaviour
     public void actulizarDatosArma(string arma)
     {
         
-        int miNiveldeAksu = 0;
+        int miNivelDeArma = 0;
         soyRifleFrancotirador = false;
         // Each case reads the "<name>_nivel" key, for example "fal_nivel", and sets magazine size,
         // delay between shots and bullet power for levels 1 to 5. Example: g36 at level 3 gives 30
@@ -1264,33 +1263,33 @@ public class manejador_jugador_toon : MonoBehaviour
         // previous values stay. A name with no case, such as knife, also keeps them.
         switch (arma) {
             case "aksu":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
                     //modifico las proiedades del aksu segun el nivel que tenga
                     cantBalasCargador = 10;
                     SetTiempoEntredisparos = 0.3f;
                     fuerzaBalaJugador = 5;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
                     cantBalasCargador = 10;
                     SetTiempoEntredisparos = 0.3f;
                     fuerzaBalaJugador = 5;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
                     cantBalasCargador = 15;
                     SetTiempoEntredisparos = 0.3f;
                     fuerzaBalaJugador = 10;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
                     cantBalasCargador = 15;
                     SetTiempoEntredisparos = 0.3f;
                     fuerzaBalaJugador = 10;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
                     cantBalasCargador = 15;
                     SetTiempoEntredisparos = 0.3f;
@@ -1299,8 +1298,8 @@ public class manejador_jugador_toon : MonoBehaviour
         break;
 
             case "fal":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
                     //modifico las proiedades del fal segun el nivel que tenga
 
@@ -1308,25 +1307,25 @@ public class manejador_jugador_toon : MonoBehaviour
                     SetTiempoEntredisparos = 2f;
                     fuerzaBalaJugador = 15;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
                     cantBalasCargador = 15;
                     SetTiempoEntredisparos = 2f;
                     fuerzaBalaJugador = 20;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
                     cantBalasCargador = 20;
                     SetTiempoEntredisparos = 2f;
                     fuerzaBalaJugador = 30;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
                     cantBalasCargador = 20;
                     SetTiempoEntredisparos = 2f;
                     fuerzaBalaJugador = 35;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
                     cantBalasCargador = 25;
                     SetTiempoEntredisparos = 2f;
@@ -1334,32 +1333,32 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "spas":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
                     cantBalasCargador = 5;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 20;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
                     cantBalasCargador = 7;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 25;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
                     cantBalasCargador = 8;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 40;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
                     cantBalasCargador = 8;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 45;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
                     cantBalasCargador = 10;
                     SetTiempoEntredisparos = 3f;
@@ -1367,33 +1366,33 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "mac10":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
 
                     cantBalasCargador = 15;
                     SetTiempoEntredisparos = 2f;
                     fuerzaBalaJugador = 20;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
                     cantBalasCargador = 20;
                     SetTiempoEntredisparos = 2f;
                     fuerzaBalaJugador = 25;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
                     cantBalasCargador = 25;
                     SetTiempoEntredisparos = 2f;
                     fuerzaBalaJugador = 30;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
                     cantBalasCargador = 25;
                     SetTiempoEntredisparos = 1.7f;
                     fuerzaBalaJugador = 35;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
                     cantBalasCargador = 30;
                     SetTiempoEntredisparos = 1.7f;
@@ -1401,33 +1400,33 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "g36":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
 
                     cantBalasCargador = 20;
                     SetTiempoEntredisparos = 1f;
                     fuerzaBalaJugador = 25;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
                     cantBalasCargador = 25;
                     SetTiempoEntredisparos = 1f;
                     fuerzaBalaJugador = 30;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
                     cantBalasCargador = 30;
                     SetTiempoEntredisparos = 0.7f;
                     fuerzaBalaJugador = 35;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
                     cantBalasCargador = 35;
                     SetTiempoEntredisparos = 0.5f;
                     fuerzaBalaJugador = 40;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
                     cantBalasCargador = 35;
                     SetTiempoEntredisparos = 0.5f;
@@ -1435,33 +1434,33 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "glock":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
 
                     cantBalasCargador = 3;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 10;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
                     cantBalasCargador = 4;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 15;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
                     cantBalasCargador = 5;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 20;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
                     cantBalasCargador = 6;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 25;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
                     cantBalasCargador = 7;
                     SetTiempoEntredisparos = 3f;
@@ -1469,33 +1468,33 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "mp5k":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
 
                     cantBalasCargador = 20;
                     SetTiempoEntredisparos = 2f;
                     fuerzaBalaJugador = 25;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
                     cantBalasCargador = 23;
                     SetTiempoEntredisparos = 2f;
                     fuerzaBalaJugador = 30;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
                     cantBalasCargador = 24;
                     SetTiempoEntredisparos = 1.5f;
                     fuerzaBalaJugador = 40;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
                     cantBalasCargador = 27;
                     SetTiempoEntredisparos = 1.5f;
                     fuerzaBalaJugador = 45;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
                     cantBalasCargador = 28;
                     SetTiempoEntredisparos = 1.3f;
@@ -1503,32 +1502,32 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "ak47":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {  
                     cantBalasCargador = 25;
                     SetTiempoEntredisparos = 0.7f;
                     fuerzaBalaJugador = 20;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
                     cantBalasCargador = 28;
                     SetTiempoEntredisparos = 0.7f;
                     fuerzaBalaJugador = 25;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
                     cantBalasCargador = 30;
                     SetTiempoEntredisparos = 0.5f;
                     fuerzaBalaJugador = 30;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
                     cantBalasCargador = 34;
                     SetTiempoEntredisparos = 0.5f;
                     fuerzaBalaJugador = 40;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
                     cantBalasCargador = 35;
                     SetTiempoEntredisparos = 0.5f;
@@ -1536,32 +1535,32 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "uzi":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
                     cantBalasCargador = 25;
                     SetTiempoEntredisparos = 0.7f;
                     fuerzaBalaJugador = 25;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
                     cantBalasCargador = 28;
                     SetTiempoEntredisparos = 0.7f;
                     fuerzaBalaJugador = 30;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
                     cantBalasCargador = 30;
                     SetTiempoEntredisparos = 0.5f;
                     fuerzaBalaJugador = 40;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
                     cantBalasCargador = 35;
                     SetTiempoEntredisparos = 0.5f;
                     fuerzaBalaJugador = 50;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
 
 
@@ -1571,32 +1570,32 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "deserteagle":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
                     cantBalasCargador = 7;
                     SetTiempoEntredisparos = 1.5f;
                     fuerzaBalaJugador = 20;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
                     cantBalasCargador = 10;
                     SetTiempoEntredisparos = 1.5f;
                     fuerzaBalaJugador = 25;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
                     cantBalasCargador = 12;
                     SetTiempoEntredisparos = 1.5f;
                     fuerzaBalaJugador = 40;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
                     cantBalasCargador = 13;
                     SetTiempoEntredisparos = 1.2f;
                     fuerzaBalaJugador = 45;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
                     cantBalasCargador = 15;
                     SetTiempoEntredisparos = 1f;
@@ -1604,36 +1603,36 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
         break;
             case "ssg3000":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
 
                     cantBalasCargador = 3;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 20;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
 
                     cantBalasCargador = 4;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 20;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
 
                     cantBalasCargador = 5;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 25;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
 
                     cantBalasCargador = 6;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 25;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
 
                     cantBalasCargador = 6;
@@ -1645,36 +1644,36 @@ public class manejador_jugador_toon : MonoBehaviour
                 soyRifleFrancotirador = true;
                 break;
             case "svd":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
 
                     cantBalasCargador = 5;
                     SetTiempoEntredisparos = 2f;
                     fuerzaBalaJugador = 20;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
 
                     cantBalasCargador = 7;
                     SetTiempoEntredisparos = 2f;
                     fuerzaBalaJugador = 25;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
 
                     cantBalasCargador = 10;
                     SetTiempoEntredisparos = 1.5f;
                     fuerzaBalaJugador = 35;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
 
                     cantBalasCargador = 12;
                     SetTiempoEntredisparos = 1f;
                     fuerzaBalaJugador = 40;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
 
                     cantBalasCargador = 15;
@@ -1684,36 +1683,36 @@ public class manejador_jugador_toon : MonoBehaviour
                 soyRifleFrancotirador = true;
                 break;
             case "rpg":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
 
                     cantBalasCargador = 1;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 50;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
 
                     cantBalasCargador = 2;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 50;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
 
                     cantBalasCargador = 2;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 50;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
 
                     cantBalasCargador = 3;
                     SetTiempoEntredisparos = 3f;
                     fuerzaBalaJugador = 100;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
 
                     cantBalasCargador = 3;
@@ -1722,36 +1721,36 @@ public class manejador_jugador_toon : MonoBehaviour
                 }
             break;
             case "pkm":
-                miNiveldeAksu = PlayerPrefs.GetInt(arma + "_nivel");
-                if (miNiveldeAksu == 1)
+                miNivelDeArma = PlayerPrefs.GetInt(arma + "_nivel");
+                if (miNivelDeArma == 1)
                 {
 
                     cantBalasCargador = 35;
                     SetTiempoEntredisparos = 0.5f;
                     fuerzaBalaJugador = 30;
                 }
-                if (miNiveldeAksu == 2)
+                if (miNivelDeArma == 2)
                 {
 
                     cantBalasCargador = 45;
                     SetTiempoEntredisparos = 0.5f;
                     fuerzaBalaJugador = 35;
                 }
-                if (miNiveldeAksu == 3)
+                if (miNivelDeArma == 3)
                 {
 
                     cantBalasCargador = 50;
                     SetTiempoEntredisparos = 0.3f;
                     fuerzaBalaJugador = 40;
                 }
-                if (miNiveldeAksu == 4)
+                if (miNivelDeArma == 4)
                 {
 
                     cantBalasCargador = 60;
                     SetTiempoEntredisparos = 0.3f;
                     fuerzaBalaJugador = 45;
                 }
-                if (miNiveldeAksu == 5)
+                if (miNivelDeArma == 5)
                 {
 
                     cantBalasCargador = 70;
