@@ -87,15 +87,15 @@ public class manejador_TIEMPOScofresBonific : MonoBehaviour {
 		var date2 = System.Convert.ToDateTime (theDateStored);
 
 		// Calculate timespan
-		var elapsedTime = date2.Subtract (theTimeNow);
+		var tiempoRestante = date2.Subtract (theTimeNow);
 
 
 
 		// Shows hours, minutes and seconds without zero padding; whole days count as hours, so 25
 		// hours left shows as 25:0:0.
-		regresivaTiempo.text = ((int)elapsedTime.TotalHours).ToString () + ":" + elapsedTime.Minutes.ToString () + ":" + elapsedTime.Seconds.ToString ();
+		regresivaTiempo.text = ((int)tiempoRestante.TotalHours).ToString () + ":" + tiempoRestante.Minutes.ToString () + ":" + tiempoRestante.Seconds.ToString ();
 		// Compares against a zero span: the chest is open once the time left is negative.
-		if (elapsedTime < (System.DateTime.Now.Subtract (System.DateTime.Now))) {
+		if (tiempoRestante < (System.DateTime.Now.Subtract (System.DateTime.Now))) {
 
 			cofreHabilitado = true;
 

@@ -13,9 +13,8 @@ public class posteAlarma : MonoBehaviour {
 	}
 
 	public virtual void Update () {
-		bool aux = true;
 		// unaVez starts the fade only once per object after the level-end flag turns true.
-		if ( manejador_jugador_toon.llegueFinNivel == aux && unaVez == false) {
+		if ( manejador_jugador_toon.llegueFinNivel && unaVez == false) {
 			unaVez = true;
 			StartCoroutine (bajarYapagar());
 		}

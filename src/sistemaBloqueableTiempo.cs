@@ -50,15 +50,13 @@ public class sistemaBloqueableTiempo : MonoBehaviour
 
 	public virtual void Update () 
 	{
-		bool aux = true;
-		bool reviso;
-		reviso = this.revisoCondiciones ();
+		bool reviso = this.revisoCondiciones ();
 		if ( !reviso )  cuentaRegre.SetActive ( false );
 		else cuentaRegre.SetActive ( true );
 		// The deadline is stored only while Seteado is not SI. It then stays fixed until
 		// resetearTiempo clears Seteado, so it is not pushed forward every frame.
-		if ( ( PlayerPrefs.GetString ( nombreRef + "Seteado" )  != "SI" ) && ( reviso == aux ) ) this.seteoProximaHabilitacion();
-		if ( reviso == aux ) this.decidoSiHabilitado();
+		if ( ( PlayerPrefs.GetString ( nombreRef + "Seteado" )  != "SI" ) && reviso ) this.seteoProximaHabilitacion();
+		if ( reviso ) this.decidoSiHabilitado();
 	}
 
 	public virtual  void seteoProximaHabilitacion()
@@ -75,8 +73,8 @@ public class sistemaBloqueableTiempo : MonoBehaviour
 	public virtual  void decidoSiHabilitado()
 	{
 		string guardosTiempo = PlayerPrefs.GetString (nombreRef+"ProxHabilitacion");
-		DateTime IAP_Reward_Time = Convert.ToDateTime (guardosTiempo);
-		TimeSpan TimeRemaining = IAP_Reward_Time.Subtract (DateTime.Now);
+		DateTime fechaHabilitacion = Convert.ToDateTime (guardosTiempo);
+		TimeSpan TimeRemaining = fechaHabilitacion.Subtract (DateTime.Now);
 		// A Reseteado value of SI is consumed once and acts like pasoElTiempo.
 		if ( PlayerPrefs.GetString ( nombreRef+"Reseteado") == "SI" ){
 			PlayerPrefs.SetString ( nombreRef+"Reseteado",string.Empty );
@@ -102,8 +100,7 @@ public class sistemaBloqueableTiempo : MonoBehaviour
 
 	public virtual bool revisoCondiciones()
 	{
-		int cantidadCondiciones;
-		cantidadCondiciones = 0;
+		int cantidadCondiciones = 0;
 		this.tildeCondicion1.SetActive ( false );
 		this.tildeCondicion2.SetActive ( false );
 		this.tildeCondicion3.SetActive ( false );

@@ -75,10 +75,9 @@ public class sistemaDiario : MonoBehaviour
 
 	public virtual  void decidoSiHabilitado()
 	{
-		DateTime time = DateTime.Now;             
 		string guardosTiempo = PlayerPrefs.GetString (nombreRef+"ProxHabilitacion");
-		DateTime IAP_Reward_Time = Convert.ToDateTime (guardosTiempo);       
-		TimeSpan TimeRemaining = IAP_Reward_Time.Subtract( DateTime.Now );
+		DateTime fechaHabilitacion = Convert.ToDateTime (guardosTiempo);       
+		TimeSpan TimeRemaining = fechaHabilitacion.Subtract( DateTime.Now );
 		// Day 1 has no wait: the remaining time is forced to zero.
 		if ( PlayerPrefs.GetInt("nivelDiarioDeJugador") == 1) TimeRemaining = TimeSpan.Zero;
 		if ( pasoTiempo == true ){ 
