@@ -63,9 +63,8 @@ public class comunicacionConJugador : MonoBehaviour {
 
 	public virtual string obtenerTraduccion(string texto){
 
-		String traduccion = null;
 		// Returns whatever the ads library's language lookup gives for this key.
-		traduccion = BxAds.GetInstance().GetLanguageValue(texto );	
+		string traduccion = BxAds.GetInstance().GetLanguageValue(texto );	
 			
 		return traduccion;
 	}

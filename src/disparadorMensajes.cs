@@ -64,8 +64,6 @@ public class disparadorMensajes : MonoBehaviour
 	public virtual void Update()
 	{
 
-		bool esVerdadero = true;
-
 		if (resetarCondicion) {
 
 			resetarCondicion = false;
@@ -94,7 +92,7 @@ public class disparadorMensajes : MonoBehaviour
 			comunicacionConJugador.mostrarMensajeJugador = true;
 
 			// The extra canvas opens only once, on the first time the message is shown.
-			if (mostrarCanvasLuego == esVerdadero) {
+			if (mostrarCanvasLuego) {
 				mostrarCanvasLuego = false;
 				canvasLuego.SetActive (true);
 

@@ -44,7 +44,7 @@ public class manejador_tren: MonoBehaviour {
 				Vector3 up = transform.TransformDirection(Vector3.up);
 				charCont.Move (up * -gravity * Time.deltaTime);
 				//moviendo hasta el punto
-				charCont.Move (forward * (float)(-3)*velocidadTren * Time.deltaTime); 
+				charCont.Move (forward * -3 * velocidadTren * Time.deltaTime); 
 				if (unaVez == false) {
 					unaVez = true;
 					// The destroy timer starts at the first moving frame, so tiempoHastaDestruir

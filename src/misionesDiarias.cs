@@ -33,8 +33,7 @@ public class misionesDiarias: MonoBehaviour {
 		if (PlayerPrefs.GetString("fxSound")=="SI") {
 			GetComponent<AudioSource>().PlayOneShot(sonidoDinero, 1);
 		}
-		string armaPlus=null;
-		armaPlus = arma + "_comprada";
+		string armaPlus = arma + "_comprada";
 		// Unlocks the weapon under the key arma + "_comprada", for example "rifle_comprada" set to
 		// 10.
 		PlayerPrefs.SetInt(armaPlus,10);
@@ -42,9 +41,8 @@ public class misionesDiarias: MonoBehaviour {
 	}
 
 	public virtual void jugarMisionDiaria(int numeroMision) {
-		string levelName=null;
 		// Mission 3 loads the scene "LEVEL_day3", which must be in the build settings.
-		levelName=("LEVEL_day" + numeroMision);
+		string levelName = "LEVEL_day" + numeroMision;
 		Application.LoadLevel (levelName);
 
 	}

@@ -21,16 +21,15 @@ public class skin_armas : MonoBehaviour {
 		// The name is saved even when it matches no skin; in that case the material stays as it
 		// was.
 		PlayerPrefs.SetString ("skinArma" , nombreSkin );
-		string _switch1_=(nombreSkin);
-		if (_switch1_==string.Empty){
+		if (nombreSkin==string.Empty){
 			skin_armas.nombreSkin = string.Empty ;
 			this.GetComponent<Renderer>().material = SKINnormal;
 		}
-		else if (_switch1_=="EEUU"){
+		else if (nombreSkin=="EEUU"){
 			skin_armas.nombreSkin = "eeuu" ;
 			this.GetComponent<Renderer>().material = SKINeeuu;
 		}
-		else if (_switch1_=="BRASIL"){
+		else if (nombreSkin=="BRASIL"){
 			skin_armas.nombreSkin = "brasil";
 			this.GetComponent<Renderer>().material = SKINbbrasil;
 		}
@@ -42,12 +41,11 @@ public class skin_armas : MonoBehaviour {
 	/// </summary>
 	public virtual void actualizoSKINenStart ( string nombreSkin){
 		PlayerPrefs.SetString ("skinArma" , nombreSkin );
-		string _switch2_=(nombreSkin);
-		if (_switch2_==string.Empty) this.GetComponent<Renderer>().material = SKINnormal;
-		else if (_switch2_=="EEUU") {
+		if (nombreSkin==string.Empty) this.GetComponent<Renderer>().material = SKINnormal;
+		else if (nombreSkin=="EEUU") {
 			if ( PlayerPrefs.GetInt ( "SKIN_eeuu") == 1 )this.GetComponent<Renderer>().material = SKINeeuu;
 		}
-		else if (_switch2_=="BRASIL") {
+		else if (nombreSkin=="BRASIL") {
 			if ( PlayerPrefs.GetInt ( "SKIN_brasil") == 1 ) this.GetComponent<Renderer>().material = SKINbbrasil;
 		}
 	}
